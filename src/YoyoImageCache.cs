@@ -1,0 +1,66 @@
+using UnityEngine;
+using System.Collections;
+
+public class YoyoImageCache : MonoBehaviour
+{
+	public static WWW wwwUrl;
+	public static bool bUrlLoad;
+	public static string clickURL;
+	public static string campaign;
+	public static int yoyoCounter;
+	private string url=GameConstants.Inters_Freq_Link;
+	string oldURL;
+
+	void Awake(){
+		// Survives scene changes so OnLevelWasLoaded keeps firing.
+		DontDestroyOnLoad (gameObject);
+		bUrlLoad = false;
+	}
+
+	IEnumerator Start ()
+	{
+		
+		WWW req = new WWW (url);
+		yield return req;
+		if (req.error == null) {
+			oldURL = campaign;
+			Hashtable reqData = (Hashtable)MiniJSONModified.jsonDecode(req.text);
+			var result = reqData["result"] as Hashtable;
+			var str = result["ingame_promo"] as Hashtable;
+			wwwUrl = new WWW (str ["image_url"].ToString ());
+			campaign = str ["campaign"].ToString ();
+			print (campaign);
+			clickURL = str ["click_url"].ToString ();
+			yield return wwwUrl;
+			// Set only after the image download finishes, so readers should check it before using
+			// wwwUrl.
+			bUrlLoad = true;
+		}
+	}
+
+
+	IEnumerator OnLevelWasLoaded (int level){
+		Debug.Log("YoyoCounter: " + yoyoCounter);
+		// Refreshes only once the counter reaches intersFrequency minus one; the counter is reset
+		// even when the request fails.
+		if (yoyoCounter >= GameConstants.intersFrequency-1) {
+			WWW req = new WWW (url);
+			yield return req;
+			if (req.error == null) {
+				oldURL = campaign;
+				Hashtable reqData = (Hashtable)MiniJSONModified.jsonDecode (req.text);
+				var result = reqData ["result"] as Hashtable;
+				var str = result ["ingame_promo"] as Hashtable;
+				wwwUrl = new WWW (str ["image_url"].ToString ());
+				campaign = str ["campaign"].ToString ();
+				print (campaign);
+				clickURL = str ["click_url"].ToString ();
+				yield return wwwUrl;
+				bUrlLoad = true;
+				Debug.Log("Inside OnLevelLoad-Yoyo");
+			}
+			yoyoCounter = 0;
+		}
+
+	}
+}
