@@ -1,0 +1,101 @@
+// The start: loads the Intro scene and plays the engine's part, reading one command a line (see
+// the README): click, tap, key, type, wait, screen, pause, resume, quit.
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Threading;
+using UnityEngine;
+
+public static class Program
+{
+	public const float FrameTime = 1f / 30f;
+
+	public static void Main(string[] args)
+	{
+		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
+		Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+		if (Environment.GetEnvironmentVariable("UNITY_PREFS_FILE") == null)
+			Environment.SetEnvironmentVariable("UNITY_PREFS_FILE", "playerprefs.json");
+		Scenes.Register();
+		Host.StartScene("Intro");
+		string line;
+		while (!Host.quit && (line = Console.ReadLine()) != null)
+		{
+			line = line.Trim();
+			if (line.Length == 0 || line.StartsWith("#")) continue;
+			Console.WriteLine("> " + line);
+			Run(line);
+		}
+		PlayerPrefs.Save();
+	}
+
+	/// <summary>Carries out one command.</summary>
+	public static void Run(string line)
+	{
+		string[] words = line.Split(' ', 2);
+		string rest = words.Length > 1 ? words[1] : "";
+		switch (words[0])
+		{
+			case "click": Click(rest); Host.Frame(FrameTime); break;
+			case "tap": Input.Tap(rest == "right" ? Screen.width * 0.75f : Screen.width * 0.25f); Host.Frame(FrameTime); break;
+			case "key": Input.PressKey(KeyCode.Escape); Host.Frame(FrameTime); Host.Frame(FrameTime); break;
+			case "type": Type(rest); Host.Frame(FrameTime); break;
+			case "wait": Wait(float.Parse(rest, CultureInfo.InvariantCulture)); break;
+			case "screen": Print(); break;
+			case "pause": Host.Broadcast("OnApplicationPause", true); Host.Broadcast("OnApplicationFocus", false); Host.Frame(FrameTime); break;
+			case "resume": Host.Broadcast("OnApplicationPause", false); Host.Broadcast("OnApplicationFocus", true); Host.Frame(FrameTime); break;
+			case "quit": Application.Quit(); break;
+			default: Console.WriteLine("Unknown command: " + words[0]); break;
+		}
+	}
+
+	/// <summary>Runs the game for the given seconds, frame by frame, in real time.</summary>
+	static void Wait(float seconds)
+	{
+		var clock = System.Diagnostics.Stopwatch.StartNew();
+		for (int frame = 1; frame * FrameTime <= seconds + 1e-4 && !Host.quit; frame++)
+		{
+			Host.Frame(FrameTime);
+			int ahead = (int)(frame * FrameTime * 1000 - clock.ElapsedMilliseconds);
+			if (ahead > 0) Thread.Sleep(ahead);
+		}
+	}
+
+	/// <summary>A button press: the public method of the active component, with its arguments.</summary>
+	static void Click(string text)
+	{
+		string[] parts = text.Split(' ', 2);
+		string[] target = parts[0].Split('.');
+		var component = Host.objects.Where(o => o.activeInHierarchy)
+			.SelectMany(o => o.GetComponents<Component>())
+			.FirstOrDefault(c => c.GetType().Name == target[0] && (!(c is Behaviour b) || b.enabled));
+		if (component == null) { Console.WriteLine("No active " + target[0]); return; }
+		var method = component.GetType().GetMethods().FirstOrDefault(m => m.Name == target[1]);
+		if (method == null) { Console.WriteLine("No method " + text); return; }
+		var ps = method.GetParameters();
+		string[] values = parts.Length > 1 ? parts[1].Split(' ', Math.Max(ps.Length, 1)) : new string[0];
+		object[] call = ps.Select((p, i) => i < values.Length ? Convert.ChangeType(values[i], p.ParameterType, CultureInfo.InvariantCulture) : p.DefaultValue).ToArray();
+		Host.Call(component, method.Name, call);
+	}
+
+	static void Type(string text)
+	{
+		string[] parts = text.Split(' ', 2);
+		var input = Host.objects.SelectMany(o => o.GetComponents<Component>()).OfType<UIInput>()
+			.FirstOrDefault(i => i.label != null && i.label.gameObject.name == parts[0] && i.gameObject.activeInHierarchy);
+		if (input == null) { Console.WriteLine("No input labelled " + parts[0]); return; }
+		input.value = parts.Length > 1 ? parts[1] : "";
+	}
+
+	/// <summary>The scene's name, its active panels and the text of every active label.</summary>
+	public static void Print()
+	{
+		Console.WriteLine("Scene: " + Application.loadedLevelName);
+		foreach (var go in Host.objects.Where(o => o.activeInHierarchy))
+		{
+			if (go.GetComponent<UIPanel>() != null) Console.WriteLine("  [panel] " + go.name);
+			var label = go.GetComponent<UILabel>();
+			if (label != null && label.text != "") Console.WriteLine("  " + go.name + ": " + label.text.Replace("\n", " "));
+		}
+	}
+}

@@ -1,0 +1,212 @@
+// The game's scenes, as the engine would load them from its scene files: each component of the
+// game on the object whose name the scripts look up, the inspector values a job cannot run
+// without, and every other reference a blank object (SceneBuilder.FillScene).
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+public static class Scenes
+{
+	/// <summary>The flight of the ball in the gameplay scene now loaded.</summary>
+	public static Flight flight;
+
+	public static void Register()
+	{
+		Host.Scenes["Intro"] = Intro;
+		Host.Scenes["MainMenu"] = MainMenu;
+		Host.Scenes["GamePlay"] = GamePlay;
+		Host.Scenes["GamePlay_bot"] = GamePlayBot;
+		Host.Scenes["GameOver"] = GameOver;
+	}
+
+	static void Intro()
+	{
+		if (GameObject.Find("SoundMan") == null)
+		{
+			SceneBuilder.Add<SoundManager>("SoundMan");
+			SceneBuilder.Add<AudioSource>("SoundMan");
+		}
+		SceneBuilder.Add<GameConstants>("GameConstants");
+		SceneBuilder.Add<DeviceSize>("DeviceSize");
+		SceneBuilder.Add<InitIAB>("IAB");
+		SceneBuilder.Add<InitIAB_Combo>("IAB");
+		var pns = GameObject.Find("PNS")?.GetComponent<PNS>() ?? SceneBuilder.Add<PNS>("PNS");
+		var sendEmail = pns.sendEmail = pns.GetComponent<SendEmailData>() ?? SceneBuilder.Add<SendEmailData>("PNS");
+		var intro = SceneBuilder.Add<Intro>("Main Camera");
+		var prizes = SceneBuilder.Add<PrizesSignIn>("PrizesPopup");
+		intro.pns = pns;
+		intro.sendEmail = prizes.sendEmail = sendEmail;
+		intro.prizeSignIn = prizes;
+		prizes.introManager = intro;
+		SceneBuilder.FillScene();
+	}
+
+	static void MainMenu()
+	{
+		var menu = SceneBuilder.Add<MainMenuManager>("Main Camera");
+		var connection = SceneBuilder.Add<PlayerConnection>("Main Camera");
+		connection.mainMenu = menu;
+		menu.botProfiles = SceneBuilder.Add<BotProfiles>("BotProfiles");
+		menu.botProfiles.botNames = new List<string> { "Rahul", "Steve", "Imran", "Kane", "Dale" };
+		menu.sendEmail = SceneBuilder.Add<SendEmailData>("Main Camera");
+		SceneBuilder.Add<PlayerColors>("ColorScripts").mainMenu = menu;
+		Jerseys(GameObject.Find("ColorScripts").GetComponent<PlayerColors>().JerseyColors, GameObject.Find("ColorScripts").GetComponent<PlayerColors>().StripeColors);
+		SceneBuilder.Add<ValueInitializer>("ValueInitializer");
+		SceneBuilder.Add<UpdateCoins>("CoinLabel");
+		SceneBuilder.Add<UILabel>("CoinLabel");
+		SceneBuilder.Add<UpdateXP>("XPLabel");
+		SceneBuilder.Add<UILabel>("XPLabel");
+		SceneBuilder.Add<UpdateShopNotification>("ShopBadge");
+		var yoyo = SceneBuilder.Add<PrizesYoyo>("PrizesYoyo");
+		SceneBuilder.Add<UITexture>("PrizesYoyo");
+		yoyo.sendEmail = menu.sendEmail;
+		yoyo.yoyoMain = SceneBuilder.Child(yoyo.gameObject, "yoyoMain");
+		yoyo.yoyoMain.AddComponent<Animation>();
+		menu.BigMatchSelections = new List<UIButton>();
+		menu.BigMatchGlowMovements = new List<TweenRotation>();
+		for (int i = 0; i < 30; i++)
+		{
+			var button = SceneBuilder.Child(menu.gameObject, "BigMatch" + (i + 1)).AddComponent<UIButton>();
+			var lockSprite = SceneBuilder.Child(button.gameObject, "BtnPlay-Lock");
+			lockSprite.AddComponent<UISprite>();
+			lockSprite.AddComponent<Collider>();
+			menu.BigMatchSelections.Add(button);
+			menu.BigMatchGlowMovements.Add(SceneBuilder.Child(button.gameObject, "Glow").AddComponent<TweenRotation>());
+		}
+		menu.settingsPrefab = SettingsPrefab();
+		menu.storePrefab = StorePrefab();
+		SceneBuilder.FillScene();
+		// The menu opens on the game modes; the other panels and pop-ups wait for their buttons.
+		foreach (var panel in new[] { menu.PanelPracticeBowler, menu.PanelPracticeUniforms, menu.PanelChallengeRooms, menu.PanelMultiplayerUniforms, menu.PanelChallengeMatch, menu.PanelBigMatches, menu.PanelBigMatchBoard })
+			panel.gameObject.SetActive(false);
+	}
+
+	static void GameOver()
+	{
+		var over = SceneBuilder.Add<GameOverManager>("Main Camera");
+		over.requestDeclineTxt = new[] { "Not now!", "Maybe later.", "I have to go.", "Enough for today." };
+		over.requestAcceptance = new[] { "Let's play again!", "Rematch?", "One more!", "Again!" };
+		over.levelUpPopUp = SceneBuilder.Child(over.gameObject, "levelUpPopUp");
+		SceneBuilder.Child(over.levelUpPopUp, "LevelUpBG");
+		SceneBuilder.Child(over.levelUpPopUp, "LevelUpBoard").AddComponent<Animation>();
+		over.sendEmail = SceneBuilder.Add<SendEmailData>("Main Camera");
+		over.FeedbackForm = SceneBuilder.Child(over.gameObject, "FeedbackForm");
+		var feedback = over.FeedbackForm.AddComponent<FeedbackScript>();
+		feedback.inputText = SceneBuilder.Child(over.FeedbackForm, "FeedbackText").AddComponent<UILabel>();
+		feedback.emailInputText = SceneBuilder.Child(over.FeedbackForm, "EmailText").AddComponent<UILabel>();
+		feedback.feedbackText = feedback.inputText.gameObject.AddComponent<UIInput>();
+		feedback.feedbackText.label = feedback.inputText;
+		feedback.emailText = feedback.emailInputText.gameObject.AddComponent<UIInput>();
+		feedback.emailText.label = feedback.emailInputText;
+		feedback.submitButton = SceneBuilder.Child(over.FeedbackForm, "SubmitButton").AddComponent<UIButton>();
+		feedback.submitButton.gameObject.AddComponent<Collider>();
+		over.FeedbackForm.SetActive(false);
+		SceneBuilder.Add<InGamePlayerData>("PlayerData");
+		SceneBuilder.Add<UpdateCoins>("CoinLabel");
+		SceneBuilder.Add<UILabel>("CoinLabel");
+		SceneBuilder.Add<UpdateXP>("XPLabel");
+		SceneBuilder.Add<UILabel>("XPLabel");
+		over.settingsPrefab = SettingsPrefab();
+		over.storePrefab = StorePrefab();
+		SceneBuilder.FillScene();
+	}
+
+	static GameObject SettingsPrefab()
+	{
+		var prefab = SceneBuilder.Prefab("SettingsPanel");
+		prefab.AddComponent<SettingsScreen>();
+		SceneBuilder.Fill(prefab);
+		return prefab;
+	}
+
+	static GameObject StorePrefab()
+	{
+		var prefab = SceneBuilder.Prefab("StorePanel");
+		var store = prefab.AddComponent<StoreScreen>();
+		for (int i = 0; i < 5; i++) store.ShopWidgets.Add(SceneBuilder.Child(prefab, "ShopWidget" + i));
+		for (int i = 0; i < 7; i++) store.dynamicPrices.Add(SceneBuilder.Child(prefab, "Price" + i).AddComponent<UILabel>());
+		prefab.AddComponent<StoreHelper>().storeScreen = store;
+		var free = SceneBuilder.Child(store.ShopWidgets[2], "FreeCoins");
+		free.AddComponent<StoreFreeScript>();
+		free.AddComponent<WaVTimer>();
+		SceneBuilder.Child(store.ShopWidgets[4], "SpinWheel").AddComponent<SpinWheelEffect>();
+		SceneBuilder.Fill(prefab);
+		return prefab;
+	}
+
+	/// <summary>The sixteen teams' jersey and stripe colours.</summary>
+	static void Jerseys(List<Color> jerseys, List<Color> stripes)
+	{
+		for (int i = 0; i < 16; i++)
+		{
+			jerseys.Add(new Color(i / 16f, 0.5f, 1f - i / 16f));
+			stripes.Add(new Color(1f - i / 16f, 0.5f, i / 16f));
+		}
+	}
+
+	/// <summary>The bowling end and the batting end as the gameplay scenes share them.</summary>
+	static void Pitch(BowlerFunctionality bowler, GameObject batsmanObject, CheckCollsionBall bat)
+	{
+		bowler.bowlerTypes = new GameObject[4];
+		bowler.currBall = new GameObject[4];
+		bowler.currShadow = new GameObject[4];
+		for (int i = 0; i < 4; i++)
+		{
+			bowler.bowlerTypes[i] = SceneBuilder.Child(bowler.gameObject, "BowlerRig" + i);
+			bowler.bowlerTypes[i].AddComponent<Animator>();
+			bowler.currBall[i] = SceneBuilder.Child(bowler.gameObject, "ball");
+			bowler.currBall[i].AddComponent<Collider>();
+			bowler.currBall[i].SetActive(false);
+			bowler.currShadow[i] = SceneBuilder.Child(bowler.gameObject, "ballShadow" + i);
+		}
+		bowler.runTextP = Sprites(bowler.gameObject, "runTextP");
+		bowler.runTextM = Sprites(bowler.gameObject, "runTextM");
+		foreach (var name in new[] { "test_runLabel01", "test_runLabel02", "test_P2RunLabel01", "test_P2RunLabel02" })
+			typeof(BowlerFunctionality).GetField(name).SetValue(bowler, SceneBuilder.Child(bowler.gameObject, name).AddComponent<UILabel>().gameObject);
+		bat.currball = bowler.currBall;
+		bat.currballShadow = bowler.currShadow;
+		var colors = SceneBuilder.Add<PlayerColors>("ColorScripts");
+		Jerseys(colors.JerseyColors, colors.StripeColors);
+		var uniforms = SceneBuilder.Add<UniformSelectionForMultiplayer>("ColorScripts");
+		Jerseys(uniforms.JerseyColors, uniforms.StripeColors);
+		SceneBuilder.Add<cleanBowled>("Stump_strike");
+		SceneBuilder.Add<ballCollect>("Keeper");
+		var ground = SceneBuilder.Add<GroundChange>("Ground");
+		for (int i = 0; i < 4; i++) ground.Grounds.Add(new Sprite());
+		SceneBuilder.Add<InGamePlayerData>("PlayerData");
+	}
+
+	static Transform[] Sprites(GameObject parent, string name)
+	{
+		return Enumerable.Range(0, 6).Select(i => { var go = SceneBuilder.Child(parent, name + i); go.AddComponent<UISprite>(); return go.transform; }).ToArray();
+	}
+
+	static void GamePlay()
+	{
+		var bowler = SceneBuilder.Add<BowlerFunctionality>("Bowler");
+		var batsman = SceneBuilder.Add<BatsManFunctionality>("BatsmanStrike");
+		var bat = SceneBuilder.Add<CheckCollsionBall>("BatCollider");
+		Pitch(bowler, batsman.gameObject, bat);
+		SceneBuilder.Add<MultiplayerSetting>("ScriptObject");
+		SceneBuilder.Add<changeHost>("scriptObject2");
+		SceneBuilder.FillScene();
+		flight = new Flight(() => bowler.bowler, () => batsman.batsman, () => bowler.ball, bat.gameObject, GameObject.Find("Stump_strike"));
+	}
+
+	static void GamePlayBot()
+	{
+		var bowler = SceneBuilder.Add<bowlerForBot>("Bowler");
+		var batsman = SceneBuilder.Add<batsmanForBot>("BatsmanStrike");
+		var bot = SceneBuilder.Add<BotFunctionality>("BatsmanStrike");
+		bot.batsman = batsman;
+		// The bot's reaction windows, base ± error seconds after the delivery starts.
+		bot.botForFast = bot.botForMed = bot.botForLeg = bot.botForOff = 0.8f;
+		bot.newBotForFast = bot.newBotForMed = bot.newBotForLeg = bot.newBotForOff = 0.8f;
+		bot.errorForPuny = 0.5f; bot.errorForEasy = 0.4f; bot.errorForMed = 0.3f; bot.errorForHard = 0.2f; bot.errorForMaster = 0.1f;
+		bot.newErrorForEasy = 0.4f; bot.newErrorForMedium = 0.3f; bot.newErrorForHard = 0.2f;
+		var bat = SceneBuilder.Add<checkColBot>("BatCollider");
+		Pitch(bowler, batsman.gameObject, bat);
+		SceneBuilder.FillScene();
+		flight = new Flight(() => bowler.bowler, () => batsman.batsman, () => bowler.ball, bat.gameObject, GameObject.Find("Stump_strike"));
+	}
+}

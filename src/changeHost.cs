@@ -1,0 +1,31 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// The break between the innings of an online match. After the countdown the two players swap
+/// bat and ball and the next innings is played in a fresh GamePlay scene.
+/// </summary>
+public class changeHost : MonoBehaviour {
+	// Longer than the 3.5 s that MultiplayerSetting.showGameOver waits, so a match decided on the
+	// last ball reaches GameOver before the swap.
+	public const float IntervalSeconds = 5f;
+
+	public void StartAfterInterval()
+	{
+		int lastInning = GameConstants.isTestMatch ? 4 : 2;
+		if(GameConstants.InningNo < lastInning)
+		{
+			StartCoroutine(SwapAfterInterval());
+		}
+	}
+
+	IEnumerator SwapAfterInterval()
+	{
+		yield return new WaitForSeconds(IntervalSeconds);
+		string host = PlayerPrefs.GetString("host");
+		PlayerPrefs.SetString("host", PlayerPrefs.GetString("Player2"));
+		PlayerPrefs.SetString("Player2", host);
+		GameConstants.InningNo++;
+		Application.LoadLevel("GamePlay");
+	}
+}

@@ -1,0 +1,67 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// The striker's stumps. A ball that reaches them was missed: it is bowled. Practice ends on the
+/// first wicket; online the host records the wicket in the ball data for the guest; in a bot match
+/// the delivery scores nothing.
+/// </summary>
+public class cleanBowled : MonoBehaviour {
+	private BowlerFunctionality m_oBall;
+	private BatsManFunctionality m_oBat;
+	private MultiplayerSetting m_MPController;
+
+	void Start () {
+		if(GameConstants.gameModeID != 4)
+			m_oBall = GameObject.Find("Bowler").GetComponent<BowlerFunctionality>();
+		if(GameConstants.gameModeID == 1 || GameConstants.gameModeID == 2)
+			m_oBat = GameObject.Find("BatsmanStrike").GetComponent<BatsManFunctionality>();
+		if(GameConstants.gameModeID == 2)
+			m_MPController = GameObject.Find("ScriptObject").GetComponent<MultiplayerSetting>();
+	}
+
+	void OnTriggerEnter(Collider col)
+	{
+		if(col.gameObject.name != "ball")
+			return;
+
+		// As in CheckCollsionBall, only the host plays an online delivery out; the guest is told
+		// of the wicket by the ball data.
+		if(GameConstants.gameModeID == 2 && GameConstants.OpponentPlayerID == PlayerPrefs.GetString("host", null))
+		{
+			col.gameObject.SetActive(false);
+			return;
+		}
+
+		Bowled(col.gameObject);
+		Debug.Log("BOWLED");
+
+		if(GameConstants.gameModeID == 1)
+		{
+			m_oBall.CancelInvoke("MoveBowler");
+			BowlerFunctionality.ballThrow = false;
+			PlayerPrefs.SetInt("PractiseModeRun", m_oBat.TotalRunScored);
+			Application.LoadLevel("GameOver");
+		}
+		if(GameConstants.gameModeID == 2)
+		{
+			m_MPController.ballData.bd_wicket = true;
+			m_MPController.ballData.bd_time_Wicket = Time.time - m_oBall.bowlStartTime;
+		}
+	}
+
+	/// <summary>
+	/// The guest's side of a wicket the host sent in its ball data.
+	/// </summary>
+	public void BowledOnClient(int ballNo, int ballIndex)
+	{
+		Debug.Log("BOWLED on ball " + ballNo);
+		Bowled(m_oBall.ball);
+	}
+
+	void Bowled(GameObject ball)
+	{
+		ball.SetActive(false);
+		SoundManager.PlayBowled();
+	}
+}

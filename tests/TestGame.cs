@@ -1,0 +1,84 @@
+// Starts the game afresh for each test: no saved prefs, no signed-in player, the example's scenes.
+using System;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public static class TestGame
+{
+	public static void Reset(string scene = null)
+	{
+		foreach (var name in new[] { "UNITY_PREFS_FILE", "UNITY_WWW_HOST", "GPG_PLAYER_ID", "GPG_PLAYER_NAME", "GCM_REGISTRATION_ID", "GCM_MESSAGE", "DEVICE_EMAIL" })
+			Environment.SetEnvironmentVariable(name, null);
+		PlayerPrefs.Reload();
+		PlayerPrefs.DeleteAll();
+		PlayGameServices.Forget();
+		Host.Reset();
+		Scenes.Register();
+		GameConstants.MyProfileImg = null;
+		GameConstants.hasLevelUp = false;
+		if (scene != null) Host.StartScene(scene);
+	}
+
+	/// <summary>Runs the game for the given seconds of real time.</summary>
+	public static void Run(float seconds) { Host.Run(seconds, Program.FrameTime); }
+
+	/// <summary>Runs frames until the condition holds, for at most the given seconds of real time.</summary>
+	public static bool RunUntil(Func<bool> condition, float seconds = 10f)
+	{
+		var clock = System.Diagnostics.Stopwatch.StartNew();
+		while (clock.Elapsed.TotalSeconds < seconds)
+		{
+			if (condition()) return true;
+			Host.Frame(Program.FrameTime);
+			Thread.Sleep(2);
+		}
+		return condition();
+	}
+
+	public static T Find<T>(string objectName) where T : Component { return GameObject.Find(objectName).GetComponent<T>(); }
+
+	/// <summary>What the game prints while the action runs.</summary>
+	public static string Output(Action action)
+	{
+		var old = Console.Out;
+		var text = new StringWriter();
+		Console.SetOut(text);
+		try { action(); }
+		finally { Console.SetOut(old); }
+		return text.ToString();
+	}
+
+	/// <summary>A local HTTP server of the test's own that answers every request with the body; the game's requests reach it through UNITY_WWW_HOST.</summary>
+	public static HttpListener Serve(string body)
+	{
+		for (int port = 18300; ; port++)
+		{
+			var listener = new HttpListener();
+			listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+			try { listener.Start(); }
+			catch (HttpListenerException) { continue; }
+			Environment.SetEnvironmentVariable("UNITY_WWW_HOST", "127.0.0.1:" + port);
+			new Thread(() =>
+			{
+				while (listener.IsListening)
+				{
+					try
+					{
+						var context = listener.GetContext();
+						byte[] bytes = Encoding.UTF8.GetBytes(body);
+						context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+						context.Response.Close();
+					}
+					catch (Exception) { return; }
+				}
+			}) { IsBackground = true }.Start();
+			return listener;
+		}
+	}
+}
