@@ -39,6 +39,7 @@ public static class Scenes
 		intro.prizeSignIn = prizes;
 		prizes.introManager = intro;
 		SceneBuilder.FillScene();
+		Panels(intro.ExitPopUp, intro.NoNetPopUp, prizes.popup);
 	}
 
 	static void MainMenu()
@@ -76,6 +77,7 @@ public static class Scenes
 		menu.settingsPrefab = SettingsPrefab();
 		menu.storePrefab = StorePrefab();
 		SceneBuilder.FillScene();
+		Panels(connection.notEnoughCoin, menu.NonetworkPopUp, yoyo.yoyoMain);
 		// The menu opens on the game modes; the other panels and pop-ups wait for their buttons.
 		foreach (var panel in new[] { menu.PanelPracticeBowler, menu.PanelPracticeUniforms, menu.PanelChallengeRooms, menu.PanelMultiplayerUniforms, menu.PanelChallengeMatch, menu.PanelBigMatches, menu.PanelBigMatchBoard })
 			panel.gameObject.SetActive(false);
@@ -101,7 +103,7 @@ public static class Scenes
 		feedback.submitButton = SceneBuilder.Child(over.FeedbackForm, "SubmitButton").AddComponent<UIButton>();
 		feedback.submitButton.gameObject.AddComponent<Collider>();
 		over.FeedbackForm.SetActive(false);
-		SceneBuilder.Add<InGamePlayerData>("PlayerData");
+		Profiles();
 		SceneBuilder.Add<UpdateCoins>("CoinLabel");
 		SceneBuilder.Add<UILabel>("CoinLabel");
 		SceneBuilder.Add<UpdateXP>("XPLabel");
@@ -109,6 +111,7 @@ public static class Scenes
 		over.settingsPrefab = SettingsPrefab();
 		over.storePrefab = StorePrefab();
 		SceneBuilder.FillScene();
+		Panels(over.levelUpPopUp, over.FeedbackForm, feedback.feedbackRecievedPopup, over.notEnoughCoins, over.dontwanttoplayOpp, over.myChat, over.OppChat);
 	}
 
 	static GameObject SettingsPrefab()
@@ -173,7 +176,23 @@ public static class Scenes
 		SceneBuilder.Add<ballCollect>("Keeper");
 		var ground = SceneBuilder.Add<GroundChange>("Ground");
 		for (int i = 0; i < 4; i++) ground.Grounds.Add(new Sprite());
-		SceneBuilder.Add<InGamePlayerData>("PlayerData");
+		Profiles();
+	}
+
+	/// <summary>Pop-ups are NGUI panels, which the example's screen command lists when shown.</summary>
+	static void Panels(params GameObject[] popups)
+	{
+		foreach (var popup in popups) if (popup.GetComponent<UIPanel>() == null) popup.AddComponent<UIPanel>();
+	}
+
+	/// <summary>The players' profile panels, opened by their buttons.</summary>
+	static void Profiles()
+	{
+		var data = SceneBuilder.Add<InGamePlayerData>("PlayerData");
+		data.myProfile = SceneBuilder.Child(data.gameObject, "myProfile").AddComponent<UIPanel>();
+		data.oppProfile = SceneBuilder.Child(data.gameObject, "oppProfile").AddComponent<UIPanel>();
+		data.myProfile.gameObject.SetActive(false);
+		data.oppProfile.gameObject.SetActive(false);
 	}
 
 	static Transform[] Sprites(GameObject parent, string name)
@@ -190,6 +209,7 @@ public static class Scenes
 		SceneBuilder.Add<MultiplayerSetting>("ScriptObject");
 		SceneBuilder.Add<changeHost>("scriptObject2");
 		SceneBuilder.FillScene();
+		Panels(batsman.PractiseWarning, batsman.multiWarning, bowler.tapToBat, bowler.practiseStart, bowler.interFacepanel, bowler.interFacepanel2);
 		flight = new Flight(() => bowler.bowler, () => batsman.batsman, () => bowler.ball, bat.gameObject, GameObject.Find("Stump_strike"));
 	}
 
@@ -207,6 +227,7 @@ public static class Scenes
 		var bat = SceneBuilder.Add<checkColBot>("BatCollider");
 		Pitch(bowler, batsman.gameObject, bat);
 		SceneBuilder.FillScene();
+		Panels(batsman.botWarning);
 		flight = new Flight(() => bowler.bowler, () => batsman.batsman, () => bowler.ball, bat.gameObject, GameObject.Find("Stump_strike"));
 	}
 }
