@@ -16,6 +16,19 @@ public static class Program
 		Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
 		if (Environment.GetEnvironmentVariable("UNITY_PREFS_FILE") == null)
 			Environment.SetEnvironmentVariable("UNITY_PREFS_FILE", "playerprefs.json");
+		string folder = Environment.GetEnvironmentVariable("BACKEND_DIR") ?? "backend-data";
+		if (args.Length > 0 && args[0] == "backend")
+		{
+			var alone = new WebBackend(folder, args.Length > 1 ? int.Parse(args[1]) : 0);
+			Console.WriteLine("Web back-ends on " + alone.address + ", folder " + alone.folder);
+			Thread.Sleep(Timeout.Infinite);
+		}
+		if (Environment.GetEnvironmentVariable("BACKEND") != "off" && string.IsNullOrEmpty(Environment.GetEnvironmentVariable("UNITY_WWW_HOST")))
+		{
+			var backend = new WebBackend(folder);
+			Environment.SetEnvironmentVariable("UNITY_WWW_HOST", backend.address);
+			Console.WriteLine("[WebBackend] on " + backend.address + ", folder " + backend.folder);
+		}
 		Scenes.Register();
 		Host.StartScene("Intro");
 		string line;
