@@ -40,6 +40,7 @@ public static class Scenes
 		prizes.introManager = intro;
 		SceneBuilder.FillScene();
 		Panels(intro.ExitPopUp, intro.NoNetPopUp, prizes.popup);
+		prizes.popup.SetActive(false);
 	}
 
 	static void MainMenu()
@@ -112,6 +113,8 @@ public static class Scenes
 		over.storePrefab = StorePrefab();
 		SceneBuilder.FillScene();
 		Panels(over.levelUpPopUp, over.FeedbackForm, feedback.feedbackRecievedPopup, over.notEnoughCoins, over.dontwanttoplayOpp, over.myChat, over.OppChat);
+		feedback.feedbackRecievedPopup.SetActive(false);
+		over.notEnoughCoins.SetActive(false);
 	}
 
 	static GameObject SettingsPrefab()

@@ -1071,10 +1071,10 @@ public class GameOverManager : MonoBehaviour
 	{
 		if(GameConstants.gameModeID == 3)
 		{
-			// A bot rematch that is refused restores the stored host colours before returning to
-			// the menu.
-			PlayerColors.myJersey =  PlayerPrefsX.GetColor("hostColorjers");
-			PlayerColors.myStripes = PlayerPrefsX.GetColor("hostColorstr");
+			// A bot rematch that is refused restores the colours stored with the player's jersey
+			// choice before returning to the menu.
+			PlayerColors.myJersey =  PlayerPrefsX.GetColor("PraColorjers");
+			PlayerColors.myStripes = PlayerPrefsX.GetColor("PraColorstr");
 		}
 		
 		// The refusal bubble shows 0.5 s after the tap and stays for 1 s before the menu loads.
