@@ -16,6 +16,7 @@ public static class Scenes
 		Host.Scenes["MainMenu"] = MainMenu;
 		Host.Scenes["GamePlay"] = GamePlay;
 		Host.Scenes["GamePlay_bot"] = GamePlayBot;
+		Host.Scenes["GamePlay_BigMatches"] = GamePlayBigMatches;
 		Host.Scenes["GameOver"] = GameOver;
 	}
 
@@ -73,6 +74,8 @@ public static class Scenes
 			lockSprite.AddComponent<UISprite>();
 			lockSprite.AddComponent<Collider>();
 			menu.BigMatchSelections.Add(button);
+			int match = i + 1;
+			button.onClick.Add(() => { menu.SetBigMatchID("Scn" + match); menu.StartBigMatch(BigMatch(match)[0], BigMatch(match)[1], BigMatch(match)[2], BigMatch(match)[3], BigMatch(match)[4], "Big match " + match); });
 			menu.BigMatchGlowMovements.Add(SceneBuilder.Child(button.gameObject, "Glow").AddComponent<TweenRotation>());
 		}
 		menu.settingsPrefab = SettingsPrefab();
@@ -138,6 +141,13 @@ public static class Scenes
 		SceneBuilder.Child(store.ShopWidgets[4], "SpinWheel").AddComponent<SpinWheelEffect>();
 		SceneBuilder.Fill(prefab);
 		return prefab;
+	}
+
+	/// <summary>A big match's board, as its button in the menu holds it: my country, their country, overs, runs, wickets.</summary>
+	public static string[] BigMatch(int match)
+	{
+		string[] countries = { "IND", "AUS", "ENG", "PAK", "SA", "SL", "NZ", "WI" };
+		return new[] { countries[(match - 1) % 8], countries[match % 8], (2 + (match - 1) / 10).ToString(), (10 + 2 * match).ToString(), (match <= 10 ? 3 : 2).ToString() };
 	}
 
 	/// <summary>The sixteen teams' jersey and stripe colours.</summary>
@@ -213,6 +223,47 @@ public static class Scenes
 		SceneBuilder.Add<changeHost>("scriptObject2");
 		SceneBuilder.FillScene();
 		Panels(batsman.PractiseWarning, batsman.multiWarning, bowler.tapToBat, bowler.practiseStart, bowler.interFacepanel, bowler.interFacepanel2);
+		flight = new Flight(() => bowler.bowler, () => batsman.batsman, () => bowler.ball, bat.gameObject, GameObject.Find("Stump_strike"));
+	}
+
+	static void GamePlayBigMatches()
+	{
+		// The helper wakes first: the bowler reads its figures in its own Awake.
+		var helper = SceneBuilder.Add<BigMatchHelper>("Bowler");
+		var bowler = SceneBuilder.Add<BigMatchBowler>("Bowler");
+		bowler.bigHelper = helper;
+		var batsman = bowler.bigBatsman = SceneBuilder.Add<BigMatchBatsman>("Bowler");
+		batsman.m_oBall = bowler;
+		var bat = SceneBuilder.Add<CheckCollsionBall>("BatCollider");
+		bat.bigMatchBatsman = batsman;
+		bat.bigBowler = bowler;
+		var colors = bowler.playerCols = SceneBuilder.Add<PlayerColors>("ColorScripts");
+		Jerseys(colors.JerseyColors, colors.StripeColors);
+		bowler.bowlerTypes = new GameObject[4];
+		bowler.currBall = new GameObject[4];
+		bowler.currShadow = new GameObject[4];
+		for (int i = 0; i < 4; i++)
+		{
+			bowler.bowlerTypes[i] = SceneBuilder.Child(bowler.gameObject, "BowlerRig" + i);
+			bowler.bowlerTypes[i].AddComponent<Animator>();
+			bowler.currBall[i] = SceneBuilder.Child(bowler.gameObject, "ball");
+			bowler.currBall[i].AddComponent<Collider>();
+			bowler.currBall[i].SetActive(false);
+			bowler.currShadow[i] = SceneBuilder.Child(bowler.gameObject, "ballShadow" + i);
+		}
+		bowler.ball = bowler.currBall[0];
+		bowler.ballShadow = bowler.currShadow[0];
+		bowler.runText = Sprites(bowler.gameObject, "runText");
+		bat.currball = bowler.currBall;
+		bat.currballShadow = bowler.currShadow;
+		SceneBuilder.Add<cleanBowled>("Stump_strike");
+		SceneBuilder.Add<ballCollect>("Keeper");
+		SceneBuilder.Add<GamePause>("PauseMenu");
+		batsman.PauseMenu = GameObject.Find("PauseMenu").AddComponent<UIPanel>();
+		SceneBuilder.FillScene();
+		Panels(batsman.Warning, bowler.tapToBat, bowler.bowlerNotification);
+		bowler.bowlerNotification.SetActive(false);
+		batsman.PauseMenu.gameObject.SetActive(false);
 		flight = new Flight(() => bowler.bowler, () => batsman.batsman, () => bowler.ball, bat.gameObject, GameObject.Find("Stump_strike"));
 	}
 

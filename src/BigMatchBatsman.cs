@@ -135,7 +135,7 @@ public class BigMatchBatsman : MonoBehaviour {
 		if(dir == ShotDirection.Left)
 		{
 			tempArr = new int[FastShotSelection_Left(BigMatchBowler.ballID).Length];
-			tempArr = FastShotSelection_Left(BowlerFunctionality.ballId);
+			tempArr = FastShotSelection_Left(BigMatchBowler.ballID);
 		}
 		else if(dir == ShotDirection.Right)
 		{

@@ -4,12 +4,14 @@ using System.Collections;
 /// <summary>
 /// The striker's stumps. A ball that reaches them was missed: it is bowled. Practice ends on the
 /// first wicket; online the host records the wicket in the ball data for the guest; in a bot match
-/// the delivery scores nothing.
+/// the delivery scores nothing; a big match is lost when the wickets it allows are gone.
 /// </summary>
 public class cleanBowled : MonoBehaviour {
 	private BowlerFunctionality m_oBall;
 	private BatsManFunctionality m_oBat;
 	private MultiplayerSetting m_MPController;
+	private BigMatchBowler m_oBallBigMatch;
+	private int bigMatchWicketsLost;
 
 	void Start () {
 		if(GameConstants.gameModeID != 4)
@@ -18,6 +20,8 @@ public class cleanBowled : MonoBehaviour {
 			m_oBat = GameObject.Find("BatsmanStrike").GetComponent<BatsManFunctionality>();
 		if(GameConstants.gameModeID == 2)
 			m_MPController = GameObject.Find("ScriptObject").GetComponent<MultiplayerSetting>();
+		if(GameConstants.gameModeID == 4)
+			m_oBallBigMatch = GameObject.Find("Bowler").GetComponent<BigMatchBowler>();
 	}
 
 	void OnTriggerEnter(Collider col)
@@ -47,6 +51,21 @@ public class cleanBowled : MonoBehaviour {
 		{
 			m_MPController.ballData.bd_wicket = true;
 			m_MPController.ballData.bd_time_Wicket = Time.time - m_oBall.bowlStartTime;
+		}
+		if(GameConstants.gameModeID == 4)
+		{
+			// A wicket of the chase: the match is lost once the wickets it allows are gone.
+			bigMatchWicketsLost++;
+			m_oBallBigMatch.myWickets++;
+			m_oBallBigMatch.myWicketsText.text = m_oBallBigMatch.myWickets.ToString();
+			if(bigMatchWicketsLost >= m_oBallBigMatch.targetWickets)
+			{
+				m_oBallBigMatch.CancelInvoke("MoveBowler");
+				BigMatchBowler.ballThrow = false;
+				GameConstants.bBigMatchWicketLose = true;
+				GameConstants.wasbigMatchWon = false;
+				Application.LoadLevel("GameOver");
+			}
 		}
 	}
 
