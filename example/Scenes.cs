@@ -123,6 +123,7 @@ public static class Scenes
 	static GameObject SettingsPrefab()
 	{
 		var prefab = SceneBuilder.Prefab("SettingsPanel");
+		prefab.AddComponent<UIPanel>();
 		prefab.AddComponent<SettingsScreen>();
 		SceneBuilder.Fill(prefab);
 		return prefab;
@@ -131,8 +132,11 @@ public static class Scenes
 	static GameObject StorePrefab()
 	{
 		var prefab = SceneBuilder.Prefab("StorePanel");
+		prefab.AddComponent<UIPanel>();
 		var store = prefab.AddComponent<StoreScreen>();
-		for (int i = 0; i < 5; i++) store.ShopWidgets.Add(SceneBuilder.Child(prefab, "ShopWidget" + i));
+		// 0 the store's front page, 1 coins, 2 free coins, 3 spins, 4 the spin wheel: the front page shows first.
+		foreach (var name in new[] { "StoreMain", "StoreCoins", "StoreFreeCoins", "StoreSpins", "StoreWheel" })
+			store.ShopWidgets.Add(SceneBuilder.Child(prefab, name));
 		for (int i = 0; i < 7; i++) store.dynamicPrices.Add(SceneBuilder.Child(prefab, "Price" + i).AddComponent<UILabel>());
 		prefab.AddComponent<StoreHelper>().storeScreen = store;
 		var free = SceneBuilder.Child(store.ShopWidgets[2], "FreeCoins");
@@ -140,6 +144,7 @@ public static class Scenes
 		free.AddComponent<WaVTimer>();
 		SceneBuilder.Child(store.ShopWidgets[4], "SpinWheel").AddComponent<SpinWheelEffect>();
 		SceneBuilder.Fill(prefab);
+		foreach (var widget in store.ShopWidgets.Skip(1)) { widget.AddComponent<UIPanel>(); widget.SetActive(false); }
 		return prefab;
 	}
 

@@ -22,6 +22,11 @@ public static class TestGame
 		Scenes.Register();
 		GameConstants.MyProfileImg = null;
 		GameConstants.hasLevelUp = false;
+		GameConstants.isURLOpened = false;
+		GoogleCloudMessaging.Forget();
+		// A new launch: the sound manager of the last one is gone.
+		typeof(SoundManager).GetField("INSTANCE", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+		Application.openedURLs.Clear();
 		if (scene != null) Host.StartScene(scene);
 	}
 
