@@ -643,6 +643,7 @@ public class BowlerFunctionality : MonoBehaviour {
 				}
 				scoreH.text = m_obat.TotalRunScored.ToString ();
 				GameServicesHelper.sendTextMessage ("GameInterval,"+m_obat.TotalRunScored.ToString ());
+				GameObject.Find ("scriptObject2").GetComponent<changeHost> ().StartAfterInterval ();
 			} else if (GameConstants.InningNo == 2 && m_obat.TotalRunScored == PlayerPrefs.GetInt ("TargetRun", 0) - 1) {
 				//Player Declared draw
 				//Draw
@@ -751,6 +752,7 @@ public class BowlerFunctionality : MonoBehaviour {
                     GameConstants.testLead = m_obat.TotalRunScored;
                     Debug.Log("Started Test Interface Popups TestLead: " + GameConstants.testLead);
                     GameServicesHelper.sendTextMessage("GameInterval," + m_obat.TotalRunScored.ToString());
+                    GameObject.Find("scriptObject2").GetComponent<changeHost>().StartAfterInterval();
                 }
                 else if (GameConstants.gameModeID == 2 && GameConstants.InningNo == 2)
                 {
@@ -785,6 +787,7 @@ public class BowlerFunctionality : MonoBehaviour {
                     
                         
                         GameServicesHelper.sendTextMessage("GameInterval," + m_obat.TotalRunScored.ToString());
+                        GameObject.Find("scriptObject2").GetComponent<changeHost>().StartAfterInterval();
 
                 }
                 else if (GameConstants.gameModeID == 2 && GameConstants.InningNo == 3)
@@ -821,6 +824,7 @@ public class BowlerFunctionality : MonoBehaviour {
                         // Sends the combined figure. The other side stores it as TargetRun for the
                         // fourth innings.
                         GameServicesHelper.sendTextMessage("GameInterval," + score.ToString());
+                        GameObject.Find("scriptObject2").GetComponent<changeHost>().StartAfterInterval();
                     }
                 }   
                 else if (GameConstants.InningNo == 4 && m_obat.TotalRunScored == PlayerPrefs.GetInt("TargetRun", 0))
@@ -871,6 +875,7 @@ public class BowlerFunctionality : MonoBehaviour {
 		bowler.SetInteger ("BallID", 0);
 		if (GameConstants.gameModeID == 2 && PlayerPrefs.GetString ("host") != GameConstants.MyPlayerID) {
 			ballCount++;
+			PlayerPrefs.SetInt ("ballNum", ballCount);
 		}
 
 		StartCoroutine ("PutRun");
@@ -1274,7 +1279,7 @@ public class BowlerFunctionality : MonoBehaviour {
 
 	/// <summary>
 	/// Guest-side copy of PutRun. x is the 1-based ball number within the over and y is the running
-	/// ball count from the host.
+	/// count of deliveries the guest has been sent.
 	/// </summary>
 	public IEnumerator PutRunForClient(int x,int y){
 		yield return new WaitForSeconds (3.5f);

@@ -266,7 +266,7 @@ public class MultiplayerSetting: MonoBehaviour {
 
 		m_oBall.ThrowBall(num);
 
-		StartCoroutine(m_oBall.PutRunForClient(ballData.bd_ballNo, ballData.bd_runs));
+		StartCoroutine(m_oBall.PutRunForClient(ballData.bd_ballNo, ballNumber));
 
 		Debug.Log ("SCHED RECD:1 Ballthrown after delay, " + num);
 	}

@@ -13,12 +13,12 @@ public static class TestGame
 {
 	public static void Reset(string scene = null)
 	{
+		Host.Reset();
 		foreach (var name in new[] { "UNITY_PREFS_FILE", "UNITY_WWW_HOST", "GPG_PLAYER_ID", "GPG_PLAYER_NAME", "GCM_REGISTRATION_ID", "GCM_MESSAGE", "DEVICE_EMAIL" })
 			Environment.SetEnvironmentVariable(name, null);
 		PlayerPrefs.Reload();
 		PlayerPrefs.DeleteAll();
 		PlayGameServices.Forget();
-		Host.Reset();
 		Scenes.Register();
 		GameConstants.MyProfileImg = null;
 		GameConstants.hasLevelUp = false;

@@ -33,9 +33,10 @@ namespace UnityEngine
 		/// <summary>Runs the action on the main loop at the start of the next frame (plug-in callbacks).</summary>
 		public static void Post(Action action) { posted.Enqueue(action); }
 
-		/// <summary>Forgets every object and scene state; the scene builders stay.</summary>
+		/// <summary>Ends the game as quitting does (every object destroyed) and forgets its state; the scene builders stay.</summary>
 		public static void Reset()
 		{
+			foreach (var go in objects.ToList()) DestroyNow(go);
 			objects.Clear(); toDestroy.Clear(); errors.Clear();
 			while (posted.TryDequeue(out _)) { }
 			pendingLevel = null; quit = false; FrameEnded = null;
@@ -52,11 +53,11 @@ namespace UnityEngine
 		public static void Frame(float deltaTime)
 		{
 			Time.Advance(deltaTime);
-			while (posted.TryDequeue(out var action)) Guard(action);
 			foreach (var mb in Behaviours())
 			{
 				if (!mb.started && Live(mb)) { mb.started = true; Call(mb, "Start"); }
 			}
+			while (posted.TryDequeue(out var action)) Guard(action);
 			foreach (var mb in Behaviours()) if (Live(mb)) { Call(mb, "FixedUpdate"); }
 			foreach (var mb in Behaviours()) if (Live(mb) && mb.started) Call(mb, "Update");
 			foreach (var mb in Behaviours())
