@@ -81,7 +81,7 @@ public static class Scenes
 		menu.settingsPrefab = SettingsPrefab();
 		menu.storePrefab = StorePrefab();
 		SceneBuilder.FillScene();
-		Panels(connection.notEnoughCoin, menu.NonetworkPopUp, yoyo.yoyoMain);
+		Panels(connection.notEnoughCoin, menu.NonetworkPopUp, yoyo.yoyoMain, GameObject.Find("ShopBadge"));
 		// The menu opens on the game modes; the other panels and pop-ups wait for their buttons.
 		foreach (var panel in new[] { menu.PanelPracticeBowler, menu.PanelPracticeUniforms, menu.PanelChallengeRooms, menu.PanelMultiplayerUniforms, menu.PanelChallengeMatch, menu.PanelBigMatches, menu.PanelBigMatchBoard })
 			panel.gameObject.SetActive(false);
