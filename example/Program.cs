@@ -23,7 +23,12 @@ public static class Program
 			Console.WriteLine("Web back-ends on " + alone.address + ", folder " + alone.folder);
 			Thread.Sleep(Timeout.Infinite);
 		}
-		if (Environment.GetEnvironmentVariable("BACKEND") != "off" && string.IsNullOrEmpty(Environment.GetEnvironmentVariable("UNITY_WWW_HOST")))
+		if (Environment.GetEnvironmentVariable("BACKEND") == "off" && string.IsNullOrEmpty(Environment.GetEnvironmentVariable("UNITY_WWW_HOST")))
+		{
+			// No web back-ends: every request is refused on this machine, as offline.
+			Environment.SetEnvironmentVariable("UNITY_WWW_HOST", "127.0.0.1:1");
+		}
+		if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("UNITY_WWW_HOST")))
 		{
 			var backend = new WebBackend(folder);
 			Environment.SetEnvironmentVariable("UNITY_WWW_HOST", backend.address);

@@ -165,21 +165,28 @@ public static class Scenes
 		}
 	}
 
+	/// <summary>The four bowlers' rigs (fast, medium, leg spin, off spin), each with its ball named "ball" and its shadow.</summary>
+	static GameObject[] Rigs(GameObject bowler, out GameObject[] balls, out GameObject[] shadows)
+	{
+		var rigs = new GameObject[4];
+		balls = new GameObject[4];
+		shadows = new GameObject[4];
+		for (int i = 0; i < 4; i++)
+		{
+			rigs[i] = SceneBuilder.Child(bowler, "BowlerRig" + i);
+			rigs[i].AddComponent<Animator>();
+			balls[i] = SceneBuilder.Child(bowler, "ball");
+			balls[i].AddComponent<Collider>();
+			balls[i].SetActive(false);
+			shadows[i] = SceneBuilder.Child(bowler, "ballShadow" + i);
+		}
+		return rigs;
+	}
+
 	/// <summary>The bowling end and the batting end as the gameplay scenes share them.</summary>
 	static void Pitch(BowlerFunctionality bowler, GameObject batsmanObject, CheckCollsionBall bat)
 	{
-		bowler.bowlerTypes = new GameObject[4];
-		bowler.currBall = new GameObject[4];
-		bowler.currShadow = new GameObject[4];
-		for (int i = 0; i < 4; i++)
-		{
-			bowler.bowlerTypes[i] = SceneBuilder.Child(bowler.gameObject, "BowlerRig" + i);
-			bowler.bowlerTypes[i].AddComponent<Animator>();
-			bowler.currBall[i] = SceneBuilder.Child(bowler.gameObject, "ball");
-			bowler.currBall[i].AddComponent<Collider>();
-			bowler.currBall[i].SetActive(false);
-			bowler.currShadow[i] = SceneBuilder.Child(bowler.gameObject, "ballShadow" + i);
-		}
+		bowler.bowlerTypes = Rigs(bowler.gameObject, out bowler.currBall, out bowler.currShadow);
 		bowler.runTextP = Sprites(bowler.gameObject, "runTextP");
 		bowler.runTextM = Sprites(bowler.gameObject, "runTextM");
 		foreach (var name in new[] { "test_runLabel01", "test_runLabel02", "test_P2RunLabel01", "test_P2RunLabel02" })
@@ -244,18 +251,7 @@ public static class Scenes
 		bat.bigBowler = bowler;
 		var colors = bowler.playerCols = SceneBuilder.Add<PlayerColors>("ColorScripts");
 		Jerseys(colors.JerseyColors, colors.StripeColors);
-		bowler.bowlerTypes = new GameObject[4];
-		bowler.currBall = new GameObject[4];
-		bowler.currShadow = new GameObject[4];
-		for (int i = 0; i < 4; i++)
-		{
-			bowler.bowlerTypes[i] = SceneBuilder.Child(bowler.gameObject, "BowlerRig" + i);
-			bowler.bowlerTypes[i].AddComponent<Animator>();
-			bowler.currBall[i] = SceneBuilder.Child(bowler.gameObject, "ball");
-			bowler.currBall[i].AddComponent<Collider>();
-			bowler.currBall[i].SetActive(false);
-			bowler.currShadow[i] = SceneBuilder.Child(bowler.gameObject, "ballShadow" + i);
-		}
+		bowler.bowlerTypes = Rigs(bowler.gameObject, out bowler.currBall, out bowler.currShadow);
 		bowler.ball = bowler.currBall[0];
 		bowler.ballShadow = bowler.currShadow[0];
 		bowler.runText = Sprites(bowler.gameObject, "runText");

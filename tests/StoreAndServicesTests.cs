@@ -6,12 +6,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-public class StoreAndServicesTests : IDisposable
+public class StoreAndServicesTests : WithBackend
 {
-	readonly WebBackend backend = new WebBackend(Path.Combine(Path.GetTempPath(), "backend-test-" + Guid.NewGuid().ToString("N")));
-
-	public void Dispose() { backend.Dispose(); Directory.Delete(backend.folder, true); }
-
 	static MainMenuManager Menu()
 	{
 		Host.StartScene("MainMenu");

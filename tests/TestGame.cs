@@ -14,8 +14,10 @@ public static class TestGame
 	public static void Reset(string scene = null)
 	{
 		Host.Reset();
-		foreach (var name in new[] { "UNITY_PREFS_FILE", "UNITY_WWW_HOST", "GPG_PLAYER_ID", "GPG_PLAYER_NAME", "GCM_REGISTRATION_ID", "GCM_MESSAGE", "DEVICE_EMAIL" })
+		foreach (var name in new[] { "UNITY_PREFS_FILE", "GPG_PLAYER_ID", "GPG_PLAYER_NAME", "GCM_REGISTRATION_ID", "GCM_MESSAGE", "DEVICE_EMAIL" })
 			Environment.SetEnvironmentVariable(name, null);
+		// No web server unless the test starts one: the game's requests are refused on this machine.
+		Environment.SetEnvironmentVariable("UNITY_WWW_HOST", "127.0.0.1:1");
 		PlayerPrefs.Reload();
 		PlayerPrefs.DeleteAll();
 		PlayGameServices.Forget();
@@ -86,4 +88,12 @@ public static class TestGame
 			return listener;
 		}
 	}
+}
+
+/// <summary>A test with a web back-ends' replacement of its own, in a fresh folder.</summary>
+public abstract class WithBackend : IDisposable
+{
+	protected readonly WebBackend backend = new WebBackend(Path.Combine(Path.GetTempPath(), "backend-test-" + Guid.NewGuid().ToString("N")));
+
+	public void Dispose() { backend.Dispose(); Directory.Delete(backend.folder, true); }
 }

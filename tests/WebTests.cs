@@ -5,12 +5,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-public class WebTests : IDisposable
+public class WebTests : WithBackend
 {
-	readonly WebBackend backend = new WebBackend(Path.Combine(Path.GetTempPath(), "backend-test-" + Guid.NewGuid().ToString("N")));
-
-	public void Dispose() { backend.Dispose(); Directory.Delete(backend.folder, true); }
-
 	void Start(string scene)
 	{
 		TestGame.Reset();
