@@ -17,7 +17,12 @@ public static class AdMaker
 	public static void InterstitialEventOccured()
 	{
 		gameEnds++;
-		if(gameEnds % GameConstants.intersFrequency == 0 && GameConstants.RemoveAds == 0)
+		if(gameEnds < GameConstants.intersFrequency)
+		{
+			return;
+		}
+		gameEnds = 0;
+		if(GameConstants.RemoveAds == 0)
 		{
 			string adUnit = DeviceSize.isPhone() ? GameConstants.MOPUB_ANDROID_PHONE_INTER_ID : GameConstants.MOPUB_ANDROID_TAB_INTER_ID;
 			MoPubHelper.requestInterstitial(adUnit, null);
