@@ -1,6 +1,9 @@
-// The start: loads the Intro scene and plays the engine's part, reading one command a line (see
-// the README): click, tap, key, type, wait, screen, pause, resume, quit.
+// The start: loads the Intro scene and plays the engine's part, running frames in real time (30 a
+// second) and taking one command a line from standard input at a frame (see the README): click,
+// tap, key, type, wait, screen, pause, resume, quit.
 using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
 using System.Globalization;
 using System.Linq;
 using System.Threading;
@@ -36,46 +39,54 @@ public static class Program
 		}
 		Scenes.Register();
 		Host.StartScene("Intro");
-		string line;
-		while (!Host.quit && (line = Console.ReadLine()) != null)
+		var commands = new BlockingCollection<string>();
+		new Thread(() =>
 		{
-			line = line.Trim();
-			if (line.Length == 0 || line.StartsWith("#")) continue;
-			Console.WriteLine("> " + line);
-			Run(line);
+			string read;
+			while ((read = Console.ReadLine()) != null) commands.Add(read);
+			commands.CompleteAdding();
+		}) { IsBackground = true }.Start();
+		var clock = Stopwatch.StartNew();
+		double waitUntil = 0;
+		for (long frame = 1; !Host.quit; frame++)
+		{
+			if (clock.Elapsed.TotalSeconds >= waitUntil)
+			{
+				if (commands.TryTake(out string line))
+				{
+					line = line.Trim();
+					if (line.Length > 0 && !line.StartsWith("#"))
+					{
+						Console.WriteLine("> " + line);
+						if (line.StartsWith("wait ")) waitUntil = clock.Elapsed.TotalSeconds + double.Parse(line.Substring(5), CultureInfo.InvariantCulture);
+						else Run(line);
+					}
+				}
+				else if (commands.IsCompleted) break;
+			}
+			Host.Frame(FrameTime);
+			int ahead = (int)(frame * FrameTime * 1000 - clock.ElapsedMilliseconds);
+			if (ahead > 0) Thread.Sleep(ahead);
 		}
 		PlayerPrefs.Save();
 	}
 
-	/// <summary>Carries out one command.</summary>
+	/// <summary>Carries out one command; the game's next frame follows.</summary>
 	public static void Run(string line)
 	{
 		string[] words = line.Split(' ', 2);
 		string rest = words.Length > 1 ? words[1] : "";
 		switch (words[0])
 		{
-			case "click": Click(rest); Host.Frame(FrameTime); break;
-			case "tap": Input.Tap(rest == "right" ? Screen.width * 0.75f : Screen.width * 0.25f); Host.Frame(FrameTime); break;
-			case "key": Input.PressKey(KeyCode.Escape); Host.Frame(FrameTime); Host.Frame(FrameTime); break;
-			case "type": Type(rest); Host.Frame(FrameTime); break;
-			case "wait": Wait(float.Parse(rest, CultureInfo.InvariantCulture)); break;
+			case "click": Click(rest); break;
+			case "tap": Input.Tap(rest == "right" ? Screen.width * 0.75f : Screen.width * 0.25f); break;
+			case "key": Input.PressKey(KeyCode.Escape); break;
+			case "type": Type(rest); break;
 			case "screen": Print(); break;
-			case "pause": Host.Broadcast("OnApplicationPause", true); Host.Broadcast("OnApplicationFocus", false); Host.Frame(FrameTime); break;
-			case "resume": Host.Broadcast("OnApplicationPause", false); Host.Broadcast("OnApplicationFocus", true); Host.Frame(FrameTime); break;
+			case "pause": Host.Broadcast("OnApplicationPause", true); Host.Broadcast("OnApplicationFocus", false); break;
+			case "resume": Host.Broadcast("OnApplicationPause", false); Host.Broadcast("OnApplicationFocus", true); break;
 			case "quit": Application.Quit(); break;
 			default: Console.WriteLine("Unknown command: " + words[0]); break;
-		}
-	}
-
-	/// <summary>Runs the game for the given seconds, frame by frame, in real time.</summary>
-	static void Wait(float seconds)
-	{
-		var clock = System.Diagnostics.Stopwatch.StartNew();
-		for (int frame = 1; frame * FrameTime <= seconds + 1e-4 && !Host.quit; frame++)
-		{
-			Host.Frame(FrameTime);
-			int ahead = (int)(frame * FrameTime * 1000 - clock.ElapsedMilliseconds);
-			if (ahead > 0) Thread.Sleep(ahead);
 		}
 	}
 
