@@ -52,13 +52,11 @@ public static class Scenes
 		menu.botProfiles = SceneBuilder.Add<BotProfiles>("BotProfiles");
 		menu.botProfiles.botNames = new List<string> { "Rahul", "Steve", "Imran", "Kane", "Dale" };
 		menu.sendEmail = SceneBuilder.Add<SendEmailData>("Main Camera");
-		SceneBuilder.Add<PlayerColors>("ColorScripts").mainMenu = menu;
-		Jerseys(GameObject.Find("ColorScripts").GetComponent<PlayerColors>().JerseyColors, GameObject.Find("ColorScripts").GetComponent<PlayerColors>().StripeColors);
+		var colors = SceneBuilder.Add<PlayerColors>("ColorScripts");
+		colors.mainMenu = menu;
+		Jerseys(colors.JerseyColors, colors.StripeColors);
 		SceneBuilder.Add<ValueInitializer>("ValueInitializer");
-		SceneBuilder.Add<UpdateCoins>("CoinLabel");
-		SceneBuilder.Add<UILabel>("CoinLabel");
-		SceneBuilder.Add<UpdateXP>("XPLabel");
-		SceneBuilder.Add<UILabel>("XPLabel");
+		CoinAndXPLabels();
 		SceneBuilder.Add<UpdateShopNotification>("ShopBadge");
 		var yoyo = SceneBuilder.Add<PrizesYoyo>("PrizesYoyo");
 		SceneBuilder.Add<UITexture>("PrizesYoyo");
@@ -108,16 +106,22 @@ public static class Scenes
 		feedback.submitButton.gameObject.AddComponent<Collider>();
 		over.FeedbackForm.SetActive(false);
 		Profiles();
-		SceneBuilder.Add<UpdateCoins>("CoinLabel");
-		SceneBuilder.Add<UILabel>("CoinLabel");
-		SceneBuilder.Add<UpdateXP>("XPLabel");
-		SceneBuilder.Add<UILabel>("XPLabel");
+		CoinAndXPLabels();
 		over.settingsPrefab = SettingsPrefab();
 		over.storePrefab = StorePrefab();
 		SceneBuilder.FillScene();
 		Panels(over.levelUpPopUp, over.FeedbackForm, feedback.feedbackRecievedPopup, over.notEnoughCoins, over.dontwanttoplayOpp, over.myChat, over.OppChat);
 		feedback.feedbackRecievedPopup.SetActive(false);
 		over.notEnoughCoins.SetActive(false);
+	}
+
+	/// <summary>The coin balance and XP level labels that UpdateCoins and UpdateXP keep up to date.</summary>
+	static void CoinAndXPLabels()
+	{
+		SceneBuilder.Add<UpdateCoins>("CoinLabel");
+		SceneBuilder.Add<UILabel>("CoinLabel");
+		SceneBuilder.Add<UpdateXP>("XPLabel");
+		SceneBuilder.Add<UILabel>("XPLabel");
 	}
 
 	static GameObject SettingsPrefab()

@@ -3,18 +3,23 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-public class IntroTests
+public class IntroTests : WithBackend
 {
+	/// <summary>The game starts with these remote settings kept by the web back-ends' replacement.</summary>
+	void StartWithSettings(string json)
+	{
+		File.WriteAllText(Path.Combine(backend.folder, "settings.json"), json);
+		TestGame.Reset();
+		Environment.SetEnvironmentVariable("UNITY_WWW_HOST", backend.address);
+		Host.StartScene("Intro");
+	}
+
 	[Fact]
 	public void RemoteSettingsReachTheGame()
 	{
-		TestGame.Reset();
-		using (TestGame.Serve("{\"result\":{\"interstitial_freq \":\"5\",\"prizes\":{\"prize_popup\":\"http://prizes.example/popup.png\"},\"extras\":{\"practice_coins\":\"7\",\"rematch_freq\":\"1\"}}}"))
-		{
-			Host.StartScene("Intro");
-			Assert.True(TestGame.RunUntil(() => GameConstants.intersFrequency == 5));
-			TestGame.Run(0.5f);
-		}
+		StartWithSettings("{\"result\":{\"interstitial_freq \":\"5\",\"prizes\":{\"prize_popup\":\"http://prizes.example/popup.png\"},\"extras\":{\"practice_coins\":\"7\",\"rematch_freq\":\"1\"}}}");
+		Assert.True(TestGame.RunUntil(() => GameConstants.intersFrequency == 5));
+		TestGame.Run(0.5f);
 		Assert.Equal(7, GameConstants.PracticeModeCoinMultiplier);
 		Assert.Equal(1, GameConstants.BotRematchFrequency);
 		Assert.True(GameConstants.prizesActive);
@@ -23,12 +28,8 @@ public class IntroTests
 	[Fact]
 	public void RemoteSettingsThatAreNotNumbersKeepTheDefaults()
 	{
-		TestGame.Reset();
-		using (TestGame.Serve("{\"result\":{\"interstitial_freq \":\"often\",\"extras\":{\"practice_coins\":\"many\",\"rematch_freq\":\"x\"}}}"))
-		{
-			Host.StartScene("Intro");
-			Assert.True(TestGame.RunUntil(() => PlayerPrefs.HasKey("BotRematchFrequency")));
-		}
+		StartWithSettings("{\"result\":{\"interstitial_freq \":\"often\",\"extras\":{\"practice_coins\":\"many\",\"rematch_freq\":\"x\"}}}");
+		Assert.True(TestGame.RunUntil(() => PlayerPrefs.HasKey("BotRematchFrequency")));
 		Assert.Equal(3, GameConstants.intersFrequency);
 		Assert.Equal(GameConstants.DEFAULT_PRACTICE_MODE_COIN_MULTIPLIER, GameConstants.PracticeModeCoinMultiplier);
 		Assert.Equal(GameConstants.DEFAULT_BOT_REMATCH_FREQUENCY, GameConstants.BotRematchFrequency);

@@ -1,8 +1,6 @@
 // Starts the game afresh for each test: no saved prefs, no signed-in player, the example's scenes.
 using System;
 using System.IO;
-using System.Net;
-using System.Text;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -59,34 +57,6 @@ public static class TestGame
 		try { action(); }
 		finally { Console.SetOut(old); }
 		return text.ToString();
-	}
-
-	/// <summary>A local HTTP server of the test's own that answers every request with the body; the game's requests reach it through UNITY_WWW_HOST.</summary>
-	public static HttpListener Serve(string body)
-	{
-		for (int port = 18300; ; port++)
-		{
-			var listener = new HttpListener();
-			listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-			try { listener.Start(); }
-			catch (HttpListenerException) { continue; }
-			Environment.SetEnvironmentVariable("UNITY_WWW_HOST", "127.0.0.1:" + port);
-			new Thread(() =>
-			{
-				while (listener.IsListening)
-				{
-					try
-					{
-						var context = listener.GetContext();
-						byte[] bytes = Encoding.UTF8.GetBytes(body);
-						context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-						context.Response.Close();
-					}
-					catch (Exception) { return; }
-				}
-			}) { IsBackground = true }.Start();
-			return listener;
-		}
 	}
 }
 

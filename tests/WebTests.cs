@@ -32,17 +32,6 @@ public class WebTests : WithBackend
 	}
 
 	[Fact]
-	public void TheRemoteSettingsFileReachesTheGame()
-	{
-		File.WriteAllText(Path.Combine(backend.folder, "settings.json"), "{\"result\":{\"interstitial_freq \":\"6\",\"extras\":{\"practice_coins\":\"4\",\"rematch_freq\":\"0\"}}}");
-		Start("Intro");
-		Assert.True(TestGame.RunUntil(() => GameConstants.intersFrequency == 6));
-		TestGame.Run(0.3f);
-		Assert.Equal(4, GameConstants.PracticeModeCoinMultiplier);
-		Assert.Equal(0, GameConstants.BotRematchFrequency);
-	}
-
-	[Fact]
 	public void ThePlayersSignUpIsKept()
 	{
 		Start("Intro");
