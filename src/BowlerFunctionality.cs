@@ -821,8 +821,9 @@ public class BowlerFunctionality : MonoBehaviour {
                     }
                     else
                     {
-                        // Sends the combined figure. The other side stores it as TargetRun for the
+                        // Sends the combined figure. Both sides store it as TargetRun for the
                         // fourth innings.
+                        PlayerPrefs.SetInt("TargetRun", score);
                         GameServicesHelper.sendTextMessage("GameInterval," + score.ToString());
                         GameObject.Find("scriptObject2").GetComponent<changeHost>().StartAfterInterval();
                     }

@@ -22,8 +22,9 @@ public class changeHost : MonoBehaviour {
 	IEnumerator SwapAfterInterval()
 	{
 		yield return new WaitForSeconds(IntervalSeconds);
+		// The bat goes to the other of the two players; "Player2" keeps the one who is not host.
 		string host = PlayerPrefs.GetString("host");
-		PlayerPrefs.SetString("host", PlayerPrefs.GetString("Player2"));
+		PlayerPrefs.SetString("host", host == GameConstants.MyPlayerID ? GameConstants.OpponentPlayerID : GameConstants.MyPlayerID);
 		PlayerPrefs.SetString("Player2", host);
 		GameConstants.InningNo++;
 		Application.LoadLevel("GamePlay");

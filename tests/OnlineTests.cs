@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Text;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using UnityEngine;
@@ -55,6 +57,47 @@ public class OnlineTests
 		Host.Run(changeHost.IntervalSeconds + 1, Program.FrameTime);
 		Assert.Equal(4, GameConstants.InningNo);
 		Assert.Equal("h", PlayerPrefs.GetString("host"));
+
+		// A rematch stores only "host", so "Player2" may hold the host too: the bat still changes sides.
+		Match("g", "h", 2);
+		PlayerPrefs.SetString("Player2", "h");
+		TestGame.Find<changeHost>("scriptObject2").StartAfterInterval();
+		Host.Run(changeHost.IntervalSeconds + 1, Program.FrameTime);
+		Assert.Equal("g", PlayerPrefs.GetString("host"));
+		Assert.Equal("h", PlayerPrefs.GetString("Player2"));
+	}
+
+	[Fact]
+	public void BothSidesHoldTheSameFourthInningsTargetAfterTheThirdInnings()
+	{
+		Match("h", "h", 3);
+		GameConstants.testLead = 7;
+		List<byte[]> sent;
+		using (var peer = new TestPeer("g", 1))
+		{
+			GPGMultiplayer.createRoomProgrammatically(1, 1, 0, 1);
+			Assert.True(TestGame.RunUntil(() => peer.Received().Any(m => Encoding.UTF8.GetString(m).StartsWith("GameInterval,")), 60));
+			sent = peer.Received().Where(m => m.Length == Marshal.SizeOf(typeof(BallData))).ToList();
+			GPGMultiplayer.leaveRoom();
+		}
+		int target = PlayerPrefs.GetInt("TargetRun", -1);
+		Assert.Equal(7 + TestGame.Find<BatsManFunctionality>("BatsmanStrike").TotalRunScored, target);
+
+		Match("g", "h", 3);
+		GameConstants.testLead = 7;
+		using (var peer = new TestPeer("h", 1))
+		{
+			GPGMultiplayer.createRoomProgrammatically(1, 1, 0, 1);
+			TestGame.Run(0.2f);
+			for (int ball = 1; ball <= 6; ball++)
+			{
+				peer.Send(sent[ball - 1]);
+				Assert.True(TestGame.RunUntil(() => BowlerFunctionality.ballCount == ball));
+				Host.Run(6.2f, Program.FrameTime);
+			}
+			GPGMultiplayer.leaveRoom();
+		}
+		Assert.Equal(target, PlayerPrefs.GetInt("TargetRun", -1));
 	}
 
 	[Fact]

@@ -12,6 +12,8 @@ public class TestPeer : IDisposable
 	public const int Port = 18650;
 	readonly TcpListener listener = new TcpListener(IPAddress.Loopback, Port);
 	NetworkStream stream;
+	// Set once this side has answered the hello: no message goes out before it.
+	readonly ManualResetEventSlim paired = new ManualResetEventSlim();
 	public readonly List<byte[]> received = new List<byte[]>();
 
 	public TestPeer(string playerId, int variant)
@@ -26,6 +28,7 @@ public class TestPeer : IDisposable
 				stream = client.GetStream();
 				Read(out _);
 				Write(1, Encoding.UTF8.GetBytes(variant + "," + playerId));
+				paired.Set();
 				while (true)
 				{
 					byte[] data = Read(out byte kind);
@@ -50,7 +53,7 @@ public class TestPeer : IDisposable
 
 	void Write(byte kind, byte[] payload)
 	{
-		while (stream == null) Thread.Sleep(10);
+		if (kind != 1) paired.Wait();
 		var frame = new byte[5 + payload.Length];
 		frame[0] = kind;
 		BitConverter.GetBytes(payload.Length).CopyTo(frame, 1);
