@@ -239,6 +239,9 @@ public static class Scenes
 		SceneBuilder.Add<changeHost>("scriptObject2");
 		SceneBuilder.FillScene();
 		Panels(batsman.PractiseWarning, batsman.multiWarning, bowler.tapToBat, bowler.practiseStart, bowler.interFacepanel, bowler.interFacepanel2);
+		// The tutorial's pop-ups wait for the game to show them.
+		bowler.tapToBat.SetActive(false);
+		bowler.tapToBat_Multiplayer.SetActive(false);
 		flight = new Flight(() => bowler.bowler, () => batsman.batsman, () => bowler.ball, bat.gameObject, GameObject.Find("Stump_strike"));
 	}
 
@@ -268,6 +271,7 @@ public static class Scenes
 		SceneBuilder.FillScene();
 		Panels(batsman.Warning, bowler.tapToBat, bowler.bowlerNotification);
 		bowler.bowlerNotification.SetActive(false);
+		bowler.tapToBat.SetActive(false);
 		batsman.PauseMenu.gameObject.SetActive(false);
 		flight = new Flight(() => bowler.bowler, () => batsman.batsman, () => bowler.ball, bat.gameObject, GameObject.Find("Stump_strike"));
 	}

@@ -249,7 +249,11 @@ public class BigMatchBowler : MonoBehaviour
 			
 			// overCount is incremented in PutRun after each sixth ball. By the time this branch
 			// runs, it already includes the over just bowled.
-			if (overCount >= targetOver) {
+			// A target reached with the over's last ball wins before the overs are counted.
+			if (bigBatsman.totalRunsScored >= targetRuns) {
+				Application.LoadLevel("GameOver");
+				GameConstants.wasbigMatchWon = true;
+			} else if (overCount >= targetOver) {
 				GameConstants.wasbigMatchWon = false;
 				GameConstants.bBigMatchOverLose = true;
 				Application.LoadLevel("GameOver");

@@ -50,6 +50,18 @@ public class BigMatchTests
 	}
 
 	[Fact]
+	public void ATargetReachedWithTheLastBallWins()
+	{
+		var bowling = StartBigMatch("1", "1", "10", 8);
+		Assert.True(TestGame.RunUntil(() => BigMatchBowler.ballCount == 6, 60));
+		Assert.Equal(0, bowling.bigBatsman.totalRunsScored);
+		PlayUntilOver(bowling, true);
+		Assert.True(GameConstants.wasbigMatchWon);
+		Assert.Equal("MATCH WON!", TestGame.Find<GameOverManager>("Main Camera").bigMatchResult.text);
+		Assert.Equal(1, PlayerPrefs.GetInt("BigMatchToggles1"));
+	}
+
+	[Fact]
 	public void TheOversRunningOutLosesTheMatch()
 	{
 		var bowling = StartBigMatch("1", "100", "10", 5);
