@@ -50,6 +50,7 @@ public static class Program
 		double waitUntil = 0;
 		for (long frame = 1; !Host.quit; frame++)
 		{
+			string command = null;
 			if (clock.Elapsed.TotalSeconds >= waitUntil)
 			{
 				if (commands.TryTake(out string line))
@@ -59,19 +60,19 @@ public static class Program
 					{
 						Console.WriteLine("> " + line);
 						if (line.StartsWith("wait ")) waitUntil = clock.Elapsed.TotalSeconds + double.Parse(line.Substring(5), CultureInfo.InvariantCulture);
-						else Run(line);
+						else command = line;
 					}
 				}
 				else if (commands.IsCompleted) break;
 			}
-			Host.Frame(FrameTime);
+			Host.Frame(FrameTime, command == null ? null : () => Run(command));
 			int ahead = (int)(frame * FrameTime * 1000 - clock.ElapsedMilliseconds);
 			if (ahead > 0) Thread.Sleep(ahead);
 		}
 		PlayerPrefs.Save();
 	}
 
-	/// <summary>Carries out one command; the game's next frame follows.</summary>
+	/// <summary>Carries out one command in its frame, after the Starts and before Update, as the engine passes input.</summary>
 	public static void Run(string line)
 	{
 		string[] words = line.Split(' ', 2);

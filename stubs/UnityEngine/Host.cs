@@ -49,14 +49,15 @@ namespace UnityEngine
 
 		internal static void LoadLevel(string name) { pendingLevel = name; }
 
-		/// <summary>One frame of the game, deltaTime seconds of real time long.</summary>
-		public static void Frame(float deltaTime)
+		/// <summary>One frame of the game, deltaTime seconds of real time long; input (a press, a tap) runs after the Starts, before Update.</summary>
+		public static void Frame(float deltaTime, Action input = null)
 		{
 			Time.Advance(deltaTime);
 			foreach (var mb in Behaviours())
 			{
 				if (!mb.started && Live(mb)) { mb.started = true; Call(mb, "Start"); }
 			}
+			if (input != null) Guard(input);
 			while (posted.TryDequeue(out var action)) Guard(action);
 			foreach (var mb in Behaviours()) if (Live(mb)) { Call(mb, "FixedUpdate"); }
 			foreach (var mb in Behaviours()) if (Live(mb) && mb.started) Call(mb, "Update");
