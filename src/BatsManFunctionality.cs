@@ -359,6 +359,7 @@ public class BatsManFunctionality : MonoBehaviour
     {
         GameCurrency.CoinsDeducted(GameConstants.roomBet);
         FlurryHelper.logEvent("Match Cancel Popup - Yes");
+        popUpOn = false;
         GameServicesHelper.leaveRoom();
         MainMenuManager.isRedirect = 3;
         Application.LoadLevel("MainMenu");

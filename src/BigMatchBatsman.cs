@@ -155,6 +155,7 @@ public class BigMatchBatsman : MonoBehaviour {
 		// Time must be unfrozen before loading the menu, because the time scale is global and
 		// would stay at 0 otherwise.
 		Time.timeScale = 0.9f;
+		popUpOn = false;
 		FlurryHelper.logEvent ("Big Match Cancel PopUp - Yes",false);
 		MainMenuManager.isRedirect = 0;
 		Application.LoadLevel("MainMenu");

@@ -427,8 +427,8 @@ public class BigMatchBowler : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Pace bowlers (1 and 4) move the non-striker after 1 s; spinners after 2 s. Each run starts
-	/// SetIdle, which starts this method again with state 3, so the chain keeps restarting itself.
+	/// Pace bowlers (1 and 4) move the non-striker after 1 s; spinners after 2 s. A run-up's state
+	/// starts SetIdle, which starts this method again once with state 3.
 	/// </summary>
 	IEnumerator NonStrikerAction (int num)
 	{
@@ -437,14 +437,14 @@ public class BigMatchBowler : MonoBehaviour
 			nonStriker.SetInteger ("NSState", num);
 			yield return new WaitForSeconds (0.0f);
 			nonStriker.SetInteger ("NSState", 0);
-			StartCoroutine (SetIdle ());
+			if (num != 3) StartCoroutine (SetIdle ());
 		} else {
 		
 			yield return new WaitForSeconds (2f);
 			nonStriker.SetInteger ("NSState", num);
 			yield return new WaitForSeconds (0f);	
 			nonStriker.SetInteger ("NSState", 0);
-			StartCoroutine (SetIdle ());
+			if (num != 3) StartCoroutine (SetIdle ());
 		}
 		
 	}
@@ -746,12 +746,12 @@ public class BigMatchBowler : MonoBehaviour
 		runsAcquired = bigBatsman.totalRunsScored;
 		
 		
-		// Every sixth stored ball completes an over. For ballNum 12, overCount advances and the
-		// over label shows 12 / 6 = 2.
+		// Every sixth stored ball completes an over. ballNum starts again each over, so the over
+		// label shows overCount: 2 after the second over.
 		if (PlayerPrefs.GetInt ("ballNum", 0) % 6 == 0) {
 			overCount++;
 			Debug.Log ("OverCount: " + overCount);
-			overText.text = (PlayerPrefs.GetInt ("ballNum", 0) / 6).ToString ();
+			overText.text = overCount.ToString ();
 			ballNumText.text = ("0");
 			
 		} else {

@@ -22,10 +22,8 @@ public class BotProfiles : MonoBehaviour
     public void GenerateProfile()
     {
      
-        // The integer Random.Range excludes its maximum and starts at 1, so index 0 is never
-        // picked. The list needs at least two names, because with one name this returns 1 and the
-        // lookup goes out of range.
-        int randomName = Random.Range(1, botNames.Count);
+        // The integer Random.Range excludes its maximum, so any index of the list can be picked.
+        int randomName = Random.Range(0, botNames.Count);
         GameConstants.oppName = botNames[randomName];
 
         // Only the level varies. XP points, required XP and coins are the same for every generated

@@ -799,7 +799,7 @@ public class BowlerFunctionality : MonoBehaviour {
                     }
                     else
                     {
-                        test_Inn02_Interface01.gameObject.SetActive(true);
+                        test_Inn02_Interface02.gameObject.SetActive(true);
                         GameConstants.testP2_Inn02_Score = m_obat.TotalRunScored;
                     }
 
@@ -901,18 +901,18 @@ public class BowlerFunctionality : MonoBehaviour {
 			nonStriker.SetInteger ("NSState", num);
 			yield return new WaitForSeconds (0f);
 			nonStriker.SetInteger ("NSState", 0);
-			StartCoroutine ("SetToIdl");
+			if (num != 3) StartCoroutine ("SetToIdl");
 		} else {
 			yield return new WaitForSeconds (2f);
 			nonStriker.SetInteger ("NSState", num);
 			yield return new WaitForSeconds (0f);
 			nonStriker.SetInteger ("NSState", 0);
-			StartCoroutine ("SetToIdl");
+			if (num != 3) StartCoroutine ("SetToIdl");
 		}
 	}
 	/// <summary>
-	/// Plays non-striker state 3 half a second after each run-up. This loops only once, because
-	/// state 3 also goes back through NonStrikerAction.
+	/// Plays non-striker state 3 half a second after each run-up. This runs once a delivery,
+	/// because state 3 does not start SetToIdl again.
 	/// </summary>
 	IEnumerator SetToIdl(){
 		yield return new WaitForSeconds (0.5f);

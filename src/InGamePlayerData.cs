@@ -99,7 +99,7 @@ public class InGamePlayerData : MonoBehaviour {
 		else{
 			Profile_MyName.text = GameConstants.myName.Substring(0, GameConstants.myName.Length);
 		}
-		Multi_MyPic.material.mainTexture = GameConstants.MyProfileImg.texture;
+		Profile_MyPic.material.mainTexture = GameConstants.MyProfileImg.texture;
 
 		Profile_MyCoins.text = GameConstants.MyCoins.ToString();
 		Profile_MyXPLevel.text = GameConstants.MyXPLevel.ToString();

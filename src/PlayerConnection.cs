@@ -470,7 +470,7 @@ public class PlayerConnection : MonoBehaviour
 		if(path != "null"){
 			GameConstants.OpponentProfileImg = new WWW(path);
 			yield return GameConstants.OpponentProfileImg;
-			mainMenu.OppPic.material.mainTexture = botImageOpp;
+			mainMenu.OppPic.material.mainTexture = GameConstants.OpponentProfileImg.texture;
 
 		}else{
 			mainMenu.OppPic.material.mainTexture = botImageOpp;
@@ -508,7 +508,7 @@ public class PlayerConnection : MonoBehaviour
 
 	void GetHost()
 	{
-		if (GameConstants.MyPlayerID.CompareTo(GameConstants.OpponentPlayerID) == 1)
+		if (string.CompareOrdinal(GameConstants.MyPlayerID, GameConstants.OpponentPlayerID) > 0)
 		{
 			PlayerPrefs.SetString ("host", GameConstants.MyPlayerID);
 			PlayerPrefs.SetString ("Player2", GameConstants.OpponentPlayerID);

@@ -87,6 +87,35 @@ public class BigMatchTests
 	}
 
 	[Fact]
+	public void TheOverLabelCountsTheOversAndTheNonStrikerRunsOnceADelivery()
+	{
+		var bowling = StartBigMatch("2", "100", "10", 9);
+		Assert.True(TestGame.RunUntil(() => bowling.bowler.GetInteger("BallID") != 0));
+		Host.Run(1f, Program.FrameTime);
+		Assert.Equal(1, TestGame.Running(bowling, "NonStrikerAction", "SetIdle"));
+		Host.Run(4.5f, Program.FrameTime);
+		Assert.Equal(0, TestGame.Running(bowling, "NonStrikerAction", "SetIdle"));
+		PlayUntilOver(bowling, true);
+		Assert.True(GameConstants.bBigMatchOverLose);
+		Assert.Equal("2", bowling.overText.text);
+	}
+
+	[Fact]
+	public void LeavingThroughTheBackKeyLeavesTheNextMatchsTapsFree()
+	{
+		var bowling = StartBigMatch("2", "100", "10", 3);
+		Input.PressKey(KeyCode.Escape);
+		Host.Frame(Program.FrameTime);
+		Assert.True(bowling.bigBatsman.Warning.activeSelf);
+		Assert.Equal(0f, Time.timeScale);
+		bowling.bigBatsman.LeaveGame();
+		Host.Frame(Program.FrameTime);
+		Assert.Equal("MainMenu", Application.loadedLevelName);
+		Assert.Equal(0.9f, Time.timeScale);
+		Assert.False(BigMatchBatsman.popUpOn);
+	}
+
+	[Fact]
 	public void ALeftHandShotIsTakenFromTheBigMatchsOwnDelivery()
 	{
 		var bowling = StartBigMatch("2", "100", "10", 7);

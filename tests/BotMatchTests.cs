@@ -11,6 +11,7 @@ public class BotMatchTests
 		TestGame.Run(0.1f);
 		GameConstants.myName = "Ravi";
 		GameConstants.oppName = "Steve";
+		GameConstants.MyProfileImg = new WWW("http://photos.example/ravi.png");
 		GameConstants.gameModeID = 3;
 		GameConstants.roomBet = 50;
 		GameConstants.isTestMatch = true;
@@ -24,6 +25,7 @@ public class BotMatchTests
 	{
 		var bowling = StartBotMatch(11);
 		var batting = TestGame.Find<batsmanForBot>("BatsmanStrike");
+		Assert.Equal(GameConstants.MyProfileImg.url, TestGame.Find<InGamePlayerData>("PlayerData").Profile_MyPic.material.mainTexture.name);
 		int coins = GameConstants.MyCoins, player = 0, bot = 0;
 		for (int inning = 1; inning <= 4 && Application.loadedLevelName == "GamePlay_bot"; inning++)
 		{
@@ -49,6 +51,19 @@ public class BotMatchTests
 		Assert.Equal(won ? "Ravi" : "Steve", GameConstants.winnerName);
 		Assert.Equal(won ? "You Win!" : "You Lose!", TestGame.Find<GameOverManager>("Main Camera").matchResult.text);
 		Assert.Equal(coins - 50 + (won ? 100 : 0), GameConstants.MyCoins);
+	}
+
+	[Fact]
+	public void TheBotIsNamedFromAnyNameOfItsList()
+	{
+		TestGame.Reset("Intro");
+		TestGame.Run(0.1f);
+		Host.StartScene("MainMenu");
+		TestGame.Run(0.1f);
+		var bots = TestGame.Find<MainMenuManager>("Main Camera").botProfiles;
+		bots.botNames = new System.Collections.Generic.List<string> { "Dale" };
+		bots.GenerateProfile();
+		Assert.Equal("Dale", GameConstants.oppName);
 	}
 
 	[Fact]

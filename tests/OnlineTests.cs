@@ -175,4 +175,21 @@ public class OnlineTests
 			Assert.Equal(coins + 50, GameConstants.MyCoins);
 		}
 	}
+
+	[Fact]
+	public void LeavingThroughTheBackKeyCostsTheBetAndLeavesTheNextMatchsTapsFree()
+	{
+		Match("h", "h", 1);
+		TestGame.Run(0.1f);
+		int coins = GameConstants.MyCoins;
+		Input.PressKey(KeyCode.Escape);
+		Host.Frame(Program.FrameTime);
+		var batting = TestGame.Find<BatsManFunctionality>("BatsmanStrike");
+		Assert.True(batting.multiWarning.activeSelf);
+		batting.MultiBack();
+		Host.Frame(Program.FrameTime);
+		Assert.Equal("MainMenu", Application.loadedLevelName);
+		Assert.Equal(coins - 50, GameConstants.MyCoins);
+		Assert.False(BatsManFunctionality.popUpOn);
+	}
 }

@@ -74,6 +74,20 @@ public class PracticeTests
 	}
 
 	[Fact]
+	public void TheNonStrikerRunsOnceADelivery()
+	{
+		var bowling = StartPractice("Bowler_LegSpin", 4);
+		for (int ball = 1; ball <= 2; ball++)
+		{
+			Assert.True(TapNextDelivery(bowling));
+			Host.Run(1f, Program.FrameTime);
+			Assert.Equal(1, TestGame.Running(bowling, "NonStrikerAction", "SetToIdl"));
+			Host.Run(4.5f, Program.FrameTime);
+			Assert.Equal(0, TestGame.Running(bowling, "NonStrikerAction", "SetToIdl"));
+		}
+	}
+
+	[Fact]
 	public void TheBatTimingStepsAtTheirEdgesAndTheBallTimeInWholeSeconds()
 	{
 		var bowling = StartPractice("Bowler_Fast", 1);

@@ -48,6 +48,21 @@ public static class TestGame
 
 	public static T Find<T>(string objectName) where T : Component { return GameObject.Find(objectName).GetComponent<T>(); }
 
+	/// <summary>How many of the script's coroutines are in one of the named methods now.</summary>
+	public static int Running(MonoBehaviour script, params string[] methods)
+	{
+		var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+		int count = 0;
+		foreach (var co in (System.Collections.IEnumerable)typeof(MonoBehaviour).GetField("coroutines", flags).GetValue(script))
+		{
+			var stack = (System.Collections.IEnumerable)co.GetType().GetField("stack", flags).GetValue(co);
+			bool done = (bool)co.GetType().GetField("done", flags).GetValue(co);
+			foreach (var routine in stack)
+				if (!done && Array.Exists(methods, m => routine.GetType().Name.StartsWith("<" + m + ">"))) count++;
+		}
+		return count;
+	}
+
 	/// <summary>What the game prints while the action runs.</summary>
 	public static string Output(Action action)
 	{
