@@ -792,6 +792,7 @@ public class GameOverManager : MonoBehaviour
 			{
 				FlurryHelper.logEvent("Rate Us - Game Over Screen");
 				GameConstants.flurryButtonTapped = true;
+				StartCoroutine(FalsifyTap());
 				Application.OpenURL(GameConstants.RateUsURL);
 			}
 		}
@@ -1266,7 +1267,7 @@ public class GameOverManager : MonoBehaviour
 			{
 				param.Add("Room","Gaddafi");
 			}
-			else if(GroundChange.groundID == 5)
+			else if(GroundChange.groundID == 3)
 			{
 				param.Add("Room","MCG");
 			}
@@ -1284,6 +1285,8 @@ public class GameOverManager : MonoBehaviour
 			}
 			else
 			{
+				GPGManager.authenticationSucceededEvent -= authenticationSucceededEvent;
+				GPGManager.authenticationFailedEvent -= authenticationFailedEvent;
 				GPGManager.authenticationSucceededEvent += authenticationSucceededEvent;
 				GPGManager.authenticationFailedEvent += authenticationFailedEvent;
 				

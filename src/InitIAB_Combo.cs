@@ -41,6 +41,7 @@ public class InitIAB_Combo : MonoBehaviour {
 					GameConstants.DynamicCurrencyCode = dynamicCurrency;
 				}
 
+				dynamicPriceList.Clear();
 				for(int i = 0; i < productList.Count; i++)
 				{
 					dynamicPriceList.Insert(i, productList[i].price);

@@ -101,6 +101,8 @@ public class Intro : MonoBehaviour {
 	{
 		if(GameServicesHelper.isAuthenticated() == false)
 		{
+			GPGManager.authenticationSucceededEvent -= authenticationSucceededEvent;
+			GPGManager.authenticationFailedEvent -= authenticationFailedEvent;
 			GPGManager.authenticationSucceededEvent += authenticationSucceededEvent;
 			GPGManager.authenticationFailedEvent += authenticationFailedEvent;
 			GameServicesHelper.authenticate();
@@ -119,6 +121,8 @@ public class Intro : MonoBehaviour {
 	{
 		if(Application.internetReachability != NetworkReachability.NotReachable){
 			if(PlayGameServices.isSignedIn() == false){
+				GPGManager.authenticationSucceededEvent -= authenticationSucceededEvent;
+				GPGManager.authenticationFailedEvent -= authenticationFailedEvent;
 				GPGManager.authenticationSucceededEvent += authenticationSucceededEvent;
 				GPGManager.authenticationFailedEvent += authenticationFailedEvent;
 				PlayGameServices.authenticate();
@@ -128,6 +132,7 @@ public class Intro : MonoBehaviour {
 			}else
 			{
 				GameConstants.autoSignIn = false;
+				GPGManager.userSignedOutEvent -= userSignedOutEvent;
 				GPGManager.userSignedOutEvent += userSignedOutEvent;
 				PlayGameServices.signOut();
 				gSigninSprite.gameObject.SetActive(true);
@@ -225,7 +230,7 @@ public class Intro : MonoBehaviour {
 					}
 				}
 
-				if(prizes != null && prizes["prize_popup"] != string.Empty) {
+				if(prizes != null && !string.IsNullOrEmpty(prizes["prize_popup"] as string)) {
 					GameConstants.prizesActive = true;
 					Debug.Log("bPrizesActive" + GameConstants.prizesActive);
 				}else{

@@ -442,8 +442,10 @@ public class MainMenuManager : MonoBehaviour
             } 
             else
             {
-				// The handlers are attached only when sign-in is needed. Each handler detaches
-				// itself after it fires.
+				// The handlers are attached only when sign-in is needed, once however often it is
+				// tapped. Each handler detaches itself after it fires.
+				GPGManager.authenticationSucceededEvent -= authenticationSucceededEvent;
+				GPGManager.authenticationFailedEvent -= authenticationFailedEvent;
 				GPGManager.authenticationSucceededEvent += authenticationSucceededEvent;
 				GPGManager.authenticationFailedEvent += authenticationFailedEvent;
 				PlayGameServices.authenticate();
@@ -525,6 +527,8 @@ public class MainMenuManager : MonoBehaviour
 				// backID is set before authenticating so that ChooseBackID, run after sign-in,
 				// resumes at the multiplayer screen.
 				GameConstants.backID = 20;
+				GPGManager.authenticationSucceededEvent -= authenticationSucceededEvent;
+				GPGManager.authenticationFailedEvent -= authenticationFailedEvent;
 				GPGManager.authenticationSucceededEvent += authenticationSucceededEvent;
 				GPGManager.authenticationFailedEvent += authenticationFailedEvent;
 				PlayGameServices.authenticate();	

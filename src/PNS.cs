@@ -41,6 +41,8 @@ public class PNS : MonoBehaviour
 				sendPrizeLocalNotif = false;
 				Prime31.EtceteraAndroid.scheduleNotification(2, "Cricket Battles", message, message, "No extra data", "small_icon", "large_icon", -1);
 			}
+			GoogleCloudMessagingManager.notificationReceivedEvent -= onNotificationReceived;
+			GoogleCloudMessagingManager.registrationSucceededEvent -= onRegistrationReceived;
 			GoogleCloudMessagingManager.notificationReceivedEvent += onNotificationReceived;
 			GoogleCloudMessagingManager.registrationSucceededEvent += onRegistrationReceived;
 			GoogleCloudMessaging.checkForNotifications ();

@@ -111,8 +111,9 @@ public class PrizesSignIn : MonoBehaviour
         {
             if (!PlayGameServices.isSignedIn())
             {
-                // Handlers are added on every tap, so tapping twice before a result arrives
-                // subscribes them twice.
+                // Handlers are attached once, however often it is tapped before a result arrives.
+                GPGManager.authenticationSucceededEvent -= authenticationSucceededEvent;
+                GPGManager.authenticationFailedEvent -= authenticationFailedEvent;
                 GPGManager.authenticationSucceededEvent += authenticationSucceededEvent;
                 GPGManager.authenticationFailedEvent += authenticationFailedEvent;
 

@@ -48,7 +48,9 @@ public class PrizesYoyo : MonoBehaviour
     }
 
 	public void PrizesSignin(){
-		// No network check here, unlike PrizesSignIn; a repeat tap adds the handlers again.
+		// No network check here, unlike PrizesSignIn; a repeat tap attaches the handlers once.
+		GPGManager.authenticationSucceededEvent -= authenticationSucceededEvent;
+        GPGManager.authenticationFailedEvent -= authenticationFailedEvent;
 		GPGManager.authenticationSucceededEvent += authenticationSucceededEvent;
         GPGManager.authenticationFailedEvent += authenticationFailedEvent;
 

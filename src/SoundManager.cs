@@ -20,8 +20,7 @@ public class SoundManager : MonoBehaviour {
 	//// Use this for initialization
 	void Awake()
 	{
-		// Every copy survives scene loads, but only the first sets INSTANCE; later copies stay as
-		// extra objects.
+		// The first copy sets INSTANCE and survives scene loads; later copies are destroyed.
 		DontDestroyOnLoad(gameObject);
 
 		
@@ -37,6 +36,7 @@ public class SoundManager : MonoBehaviour {
 			source02 = temp;
 			source01 = temp;
 		}		
+		else Destroy(gameObject);
 	}
 
 	public static void FadeIn()

@@ -166,8 +166,7 @@ public class StoreFreeScript : MonoBehaviour
             GameCurrency.CoinsAdded(100);
             UpdateCoins.CallUpdate(GameConstants.MyCoins);
             FlurryHelper.logEvent("Get 100 Free Coins - View a Video");
-            // This notification uses 100 s, not the 4 hours used by FreeCoins.
-            EtceteraAndroid.scheduleNotification(100, "Cricket Battles", "Your FREE COINS are ready!", "Your FREE COINS are ready!", "No extra data", "small_icon", "large_icon", -1);
+            EtceteraAndroid.scheduleNotification(14400, "Cricket Battles", "Your FREE COINS are ready!", "Your FREE COINS are ready!", "No extra data", "small_icon", "large_icon", -1);
 
             Btn_Video.gameObject.SetActive(false);
             Spt_Timer.gameObject.SetActive(true);

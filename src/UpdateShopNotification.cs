@@ -3,9 +3,11 @@ using UnityEngine;
 public class UpdateShopNotification : MonoBehaviour {
 	
 	static bool bUpdate=false;
+	static GameObject badge;
 	
 	void OnEnable()
 	{
+		badge = gameObject;
 		CallUpdate();
 	}
 	
@@ -17,6 +19,9 @@ public class UpdateShopNotification : MonoBehaviour {
 	{
 		bUpdate=true;
 		
+		// A hidden badge runs no Update, so it is shown again from here.
+		if(badge && (GameConstants.FreeCoinsAvailable || GameConstants.FreeSpinsAvailable))
+			badge.SetActive(true);
 	}
 
 	void Update () 

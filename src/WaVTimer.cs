@@ -22,7 +22,7 @@ public class WaVTimer : MonoBehaviour
 	{
 	if(PlayerPrefsX.GetBool("VideoTimer"))
 	{
-		mins=(59-(System.DateTime.Now.Minute-PlayerPrefs.GetInt("CurrentMinute"))%60);
+		mins=(59-((System.DateTime.Now.Minute-PlayerPrefs.GetInt("CurrentMinute"))%60+60)%60);
 		if(mins==60)
 		{
 			mins=0;
@@ -33,7 +33,7 @@ public class WaVTimer : MonoBehaviour
 			secs=0;	
 		}
 		
-		hour.text=string.Format("{0:00}",3-(System.DateTime.Now.Hour-PlayerPrefs.GetInt("CurrentHour")))+":";
+		hour.text=string.Format("{0:00}",3-(System.DateTime.Now.Hour-PlayerPrefs.GetInt("CurrentHour")+24)%24+(System.DateTime.Now.Minute<PlayerPrefs.GetInt("CurrentMinute")?1:0))+":";
 		minute.text=string.Format("{0:00}",mins)+":";
 		sec.text=string.Format("{0:00}",secs);
 		

@@ -51,6 +51,7 @@ public class YoyoImageCache : MonoBehaviour
 				Hashtable reqData = (Hashtable)MiniJSONModified.jsonDecode (req.text);
 				var result = reqData ["result"] as Hashtable;
 				var str = result ["ingame_promo"] as Hashtable;
+				bUrlLoad = false;
 				wwwUrl = new WWW (str ["image_url"].ToString ());
 				campaign = str ["campaign"].ToString ();
 				print (campaign);

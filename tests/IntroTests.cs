@@ -26,9 +26,9 @@ public class IntroTests : WithBackend
 	}
 
 	[Fact]
-	public void RemoteSettingsThatAreNotNumbersKeepTheDefaults()
+	public void RemoteSettingsThatAreNotNumbersOrHaveNoPrizePopupKeepTheDefaults()
 	{
-		StartWithSettings("{\"result\":{\"interstitial_freq \":\"often\",\"extras\":{\"practice_coins\":\"many\",\"rematch_freq\":\"x\"}}}");
+		StartWithSettings("{\"result\":{\"interstitial_freq \":\"often\",\"extras\":{\"practice_coins\":\"many\",\"rematch_freq\":\"x\"},\"prizes\":{\"prize_signin_yoyo\":\"http://prizes.example/yoyo.png\"}}}");
 		Assert.True(TestGame.RunUntil(() => PlayerPrefs.HasKey("BotRematchFrequency")));
 		Assert.Equal(3, GameConstants.intersFrequency);
 		Assert.Equal(GameConstants.DEFAULT_PRACTICE_MODE_COIN_MULTIPLIER, GameConstants.PracticeModeCoinMultiplier);

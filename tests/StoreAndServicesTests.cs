@@ -32,15 +32,19 @@ public class StoreAndServicesTests : WithBackend
 	}
 
 	[Fact]
-	public void FreeCoinsComeOnceInFourHours()
+	public void FreeCoinsComeOnceInFourHoursWithTheBadgeAndTheCountdown()
 	{
 		TestGame.Reset("Intro");
 		TestGame.Run(0.1f);
+		GameConstants.FreeSpinsAvailable = false;
 		var menu = Menu();
+		Assert.Null(GameObject.Find("ShopBadge"));
 		menu.Shop();
 		TestGame.Run(0.1f);
 		int coins = GameConstants.MyCoins;
 		Assert.True(GameConstants.FreeCoinsAvailable);
+		var badge = GameObject.Find("ShopBadge");
+		Assert.True(badge.activeSelf);
 		TestGame.Find<StoreScreen>("StorePanel").SelectWidget("BTN_FreeCoins");
 		TestGame.Run(0.1f);
 		var free = TestGame.Find<StoreFreeScript>("FreeCoins");
@@ -48,6 +52,7 @@ public class StoreAndServicesTests : WithBackend
 		Assert.Equal(coins + 100, GameConstants.MyCoins);
 		TestGame.Find<StoreScreen>("StorePanel").StoreBackButtons("Btn_Back");
 		TestGame.Run(0.1f);
+		Assert.False(badge.activeSelf);
 
 		menu.Shop();
 		TestGame.Run(0.1f);
@@ -55,6 +60,14 @@ public class StoreAndServicesTests : WithBackend
 		TestGame.Find<StoreScreen>("StorePanel").SelectWidget("BTN_FreeCoins");
 		TestGame.Run(0.1f);
 		Assert.False(TestGame.Find<StoreFreeScript>("FreeCoins").Btn_Video.gameObject.activeSelf);
+		// Taken at the last hour's 59th minute: the countdown borrows its hour from the minutes.
+		while (DateTime.Now.Second > 57) System.Threading.Thread.Sleep(200);
+		int minute = DateTime.Now.Minute;
+		PlayerPrefs.SetInt("CurrentHour", (DateTime.Now.Hour + 23) % 24);
+		PlayerPrefs.SetInt("CurrentMinute", 59);
+		Host.Frame(Program.FrameTime);
+		var timer = TestGame.Find<WaVTimer>("FreeCoins");
+		Assert.Equal($"{(238 - minute) / 60:00}:{(238 - minute) % 60:00}:", timer.hour.text + timer.minute.text);
 		TestGame.Find<StoreScreen>("StorePanel").StoreBackButtons("Btn_Back");
 		TestGame.Run(0.1f);
 
@@ -62,6 +75,7 @@ public class StoreAndServicesTests : WithBackend
 		menu.Shop();
 		TestGame.Run(0.1f);
 		Assert.True(GameConstants.FreeCoinsAvailable);
+		Assert.True(badge.activeSelf);
 	}
 
 	[Fact]
@@ -135,8 +149,8 @@ public class StoreAndServicesTests : WithBackend
 		Assert.True(TestGame.RunUntil(() => File.Exists(Path.Combine(backend.folder, "devices", "reg-5.json"))));
 		Assert.Equal("reg-5", GameConstants.PNSRegistrationID);
 		GoogleCloudMessaging.Forget();
-		Host.Broadcast("OnApplicationFocus", false);
-		TestGame.Run(0.2f);
+		string shown = TestGame.Output(() => { Host.Broadcast("OnApplicationFocus", false); TestGame.Run(0.2f); });
+		Assert.Equal(1, shown.Split("Badge: 2 URL").Length - 1);
 		Assert.Equal(new[] { "http://prizes.example/today" }, Application.openedURLs.Where(u => u.Contains("prizes")).ToArray());
 	}
 }

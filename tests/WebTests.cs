@@ -22,8 +22,17 @@ public class WebTests : WithBackend
 	{
 		Start("MainMenu");
 		var menu = TestGame.Find<MainMenuManager>("Main Camera");
+		// A sign-in that fails first: the tap after it signs in once.
+		Environment.SetEnvironmentVariable("GPG_PLAYER_ID", null);
 		menu.MultiplayerMode("Menu");
-		Assert.True(TestGame.RunUntil(() => GameConstants.MyProfileImg != null && GameConstants.MyProfileImg.isDone));
+		TestGame.Run(0.1f);
+		Environment.SetEnvironmentVariable("GPG_PLAYER_ID", "p42");
+		string shown = TestGame.Output(() =>
+		{
+			menu.MultiplayerMode("Menu");
+			Assert.True(TestGame.RunUntil(() => GameConstants.MyProfileImg != null && GameConstants.MyProfileImg.isDone));
+		});
+		Assert.Equal(1, shown.Split("authenticationSucceededEvent:").Length - 1);
 		Assert.Equal("http://" + backend.address + "/photos/p42.png", GameConstants.myProfileImgLink);
 		TestGame.Run(0.2f);
 		Assert.True(menu.PanelMultiplayerUniforms.gameObject.activeSelf);
