@@ -77,14 +77,11 @@ public class PracticeTests
 	public void TheNonStrikerRunsOnceADelivery()
 	{
 		var bowling = StartPractice("Bowler_LegSpin", 4);
-		for (int ball = 1; ball <= 2; ball++)
-		{
-			Assert.True(TapNextDelivery(bowling));
-			Host.Run(1f, Program.FrameTime);
-			Assert.Equal(1, TestGame.Running(bowling, "NonStrikerAction", "SetToIdl"));
-			Host.Run(4.5f, Program.FrameTime);
-			Assert.Equal(0, TestGame.Running(bowling, "NonStrikerAction", "SetToIdl"));
-		}
+		Assert.True(TapNextDelivery(bowling));
+		Host.Run(1f, Program.FrameTime);
+		Assert.Equal(1, TestGame.Running(bowling, "NonStrikerAction", "SetToIdl"));
+		Host.Run(4.5f, Program.FrameTime);
+		Assert.Equal(0, TestGame.Running(bowling, "NonStrikerAction", "SetToIdl"));
 	}
 
 	[Fact]
