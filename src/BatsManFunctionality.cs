@@ -402,14 +402,10 @@ public class BatsManFunctionality : MonoBehaviour
         isNorunBug = true;
         if (dir == ShotDirection.Left)
         {
-            // This allocation is overwritten straight away by the next assignment. The selector
-            // also runs twice here, each call logging and reading PlayerPrefs.
-            temparr = new int[FastShotSelection_Left(BowlerFunctionality.ballId).Length];
             temparr = FastShotSelection_Left(BowlerFunctionality.ballId);
         }
         else if (dir == ShotDirection.Right)
         {
-            temparr = new int[FastShotSelection_Right(BowlerFunctionality.ballId).Length];
             temparr = FastShotSelection_Right(BowlerFunctionality.ballId);
         }
 
@@ -1504,7 +1500,6 @@ public class BatsManFunctionality : MonoBehaviour
         if (Run == 0)
         {
             runOnball = 0;
-            TotalRunScored = TotalRunScored;
         }
 
         if (GameConstants.gameModeID == 1)

@@ -134,12 +134,10 @@ public class BigMatchBatsman : MonoBehaviour {
 		
 		if(dir == ShotDirection.Left)
 		{
-			tempArr = new int[FastShotSelection_Left(BigMatchBowler.ballID).Length];
 			tempArr = FastShotSelection_Left(BigMatchBowler.ballID);
 		}
 		else if(dir == ShotDirection.Right)
 		{
-			tempArr = new int[FastShotSelection_Right(BigMatchBowler.ballID).Length];
 			tempArr = FastShotSelection_Right(BigMatchBowler.ballID);
 		}
 		
@@ -1049,7 +1047,6 @@ public class BigMatchBatsman : MonoBehaviour {
 		if(tempCheck == 0)
 		{
 			runOnBall = 0;
-			totalRunsScored = totalRunsScored;
 		}
 		
 		// runsToDisplay started from m_oBall.myScore, while totalRunsScored started from 0 and is

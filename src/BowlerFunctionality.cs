@@ -1425,8 +1425,8 @@ public class BowlerFunctionality : MonoBehaviour {
             if (GameConstants.InningNo == 1)
             {
                 interFacepanel2.gameObject.SetActive(true);
-                scoreC.text = ((int)run + 1).ToString();
-                PlayerPrefs.SetInt("TargetRun", ((int)run + 1));
+                scoreC.text = (run + 1).ToString();
+                PlayerPrefs.SetInt("TargetRun", run + 1);
             }
         }
         else if(GameConstants.isTestMatch)
@@ -1435,31 +1435,31 @@ public class BowlerFunctionality : MonoBehaviour {
             if (GameConstants.InningNo == 1)
             {
                 test_Inn01_Interface02.gameObject.SetActive(true);
-                scoreC.text = ((int)run).ToString();
+                scoreC.text = run.ToString();
                 GameConstants.testLead = 0;
-                GameConstants.testLead = (int)run;
-                GameConstants.testP2_Inn01_Score = ((int)run);
+                GameConstants.testLead = run;
+                GameConstants.testP2_Inn01_Score = run;
                 Debug.Log("TestLead: " + GameConstants.testLead);
-                PlayerPrefs.SetInt("TargetRun", ((int)run));
+                PlayerPrefs.SetInt("TargetRun", run);
                 
             }
             else if (GameConstants.InningNo == 2)
             {
                 test_Inn02_Start01.gameObject.SetActive(true);
-                GameConstants.testP2_Inn01_Score = (int)run;
-                scoreC.text = ((int)run).ToString();
+                GameConstants.testP2_Inn01_Score = run;
+                scoreC.text = run.ToString();
                 //if bowler has lead
 
                 if (run < GameConstants.testLead)
                 {
                     Debug.Log("TestLeadOLD: " + GameConstants.testLead + " Runs: " + run);
-                    GameConstants.testLead -= (int)run;
+                    GameConstants.testLead -= run;
                     Debug.Log("TestLeadNew: " + GameConstants.testLead);
                 }
                 else if (run > GameConstants.testLead)
                 {
                     Debug.Log("TestLeadOLD: " + GameConstants.testLead + " Runs: " + run);
-                    GameConstants.testLead -= (int)run;
+                    GameConstants.testLead -= run;
                     Debug.Log("TestLeadNew: " + GameConstants.testLead);
                 }
                 else
@@ -1468,8 +1468,8 @@ public class BowlerFunctionality : MonoBehaviour {
             }
             else if (GameConstants.InningNo == 3)
             {
-                GameConstants.testP2_Inn02_Score = (int)run;
-                int score = ((int)run + GameConstants.testLead);
+                GameConstants.testP2_Inn02_Score = run;
+                int score = run + GameConstants.testLead;
                 
                 test_Inn02_Interface02.gameObject.SetActive(true);
                 scoreC.text = (score).ToString();

@@ -1417,7 +1417,6 @@ public class batsmanForBot:MonoBehaviour{
         if (temp1 == 0)
         {	
 			runOnball=0;
-            TotalRunScored=TotalRunScored;            
 
         }
         if (!GameConstants.isTestMatch)
@@ -1426,7 +1425,7 @@ public class batsmanForBot:MonoBehaviour{
 			// The per-ball label index is ballCount-1. ballCount must already count this ball, so
 			// it must be between 1 and runtxtM.Length when this runs. For example, the third ball
 			// writes runtxtM[2].
-			runtxtM[((int)bowlerForBot.ballCount) - 1].text = runOnball.ToString();
+			runtxtM[bowlerForBot.ballCount - 1].text = runOnball.ToString();
 		}
         else if (GameConstants.isTestMatch)
         {
@@ -1437,12 +1436,12 @@ public class batsmanForBot:MonoBehaviour{
 					if(GameConstants.InningNo==2)
 					{
 						botScore01.text = TotalRunScored.ToString();
-						runtxtM[((int)bowlerForBot.ballCount) - 1].text = runOnball.ToString();
+						runtxtM[bowlerForBot.ballCount - 1].text = runOnball.ToString();
 					}
 					else if(GameConstants.InningNo==4)
 					{
 						botScore02.text = TotalRunScored.ToString();
-						runtxtM[((int)bowlerForBot.ballCount) - 1].text = runOnball.ToString();
+						runtxtM[bowlerForBot.ballCount - 1].text = runOnball.ToString();
 						// The target is the stored bot target plus one, minus runs so far. It is
 						// clamped so it never shows a negative number. For example, with a target
 						// of 20, 15 scored and ballCount 2, this shows "Need 6 runs in 4 balls".
@@ -1458,12 +1457,12 @@ public class batsmanForBot:MonoBehaviour{
 			else if(GameConstants.InningNo==1)
 			{
 					plScore01.text = TotalRunScored.ToString();
-					runtxtM[((int)bowlerForBot.ballCount) - 1].text = runOnball.ToString();
+					runtxtM[bowlerForBot.ballCount - 1].text = runOnball.ToString();
 			}
 			else if(GameConstants.InningNo==3)
 			{
 				plScore02.text = TotalRunScored.ToString();
-				runtxtM[((int)bowlerForBot.ballCount) - 1].text = runOnball.ToString();
+				runtxtM[bowlerForBot.ballCount - 1].text = runOnball.ToString();
 			}	    
 		}
 		
