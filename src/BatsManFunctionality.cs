@@ -97,7 +97,7 @@ public class BatsManFunctionality : MonoBehaviour
         // Test-match scoreboard for mode 2: in inning N only the labels for innings already played
         // or now playing are shown. The host is player 1 and the guest is player 2, and the label
         // of the side now batting turns yellow.
-        if (GameConstants.gameModeID == 2)
+        if (GameConstants.gameModeID == GameModeName.MultiPlayer)
         {
             if (GameConstants.isTestMatch == true)
             {
@@ -195,7 +195,7 @@ public class BatsManFunctionality : MonoBehaviour
 
         // Fills in earlier innings' totals from GameConstants. The label for the innings being
         // played is left alone, because DisplayRun or ClientRun writes it as balls are scored.
-        if (GameConstants.gameModeID == 2)
+        if (GameConstants.gameModeID == GameModeName.MultiPlayer)
         {
             // m_MPController is only looked up in mode 2. DisplayRun and the host click path
             // dereference it only in mode 2 as well, so it stays null in practice.
@@ -253,7 +253,7 @@ public class BatsManFunctionality : MonoBehaviour
             myOnline.gameObject.SetActive(false);
             OppOnline.gameObject.SetActive(true);
         }
-        if (GameConstants.gameModeID == 2)
+        if (GameConstants.gameModeID == GameModeName.MultiPlayer)
             FlurryHelper.logEvent("Start Multiplayer Mode");
     }
     /// <summary>
@@ -296,7 +296,7 @@ public class BatsManFunctionality : MonoBehaviour
         // Multiplayer: only the host plays shots locally. It records the stroke and the press time
         // since the bowl started in ballData, presumably to pass on; the guest animates through
         // HitShotForClient.
-        if (popUpOn == false && Input.GetMouseButtonDown(0) && GameConstants.MyPlayerID  == PlayerPrefs.GetString("host") && GameConstants.gameModeID == 2 &&
+        if (popUpOn == false && Input.GetMouseButtonDown(0) && GameConstants.MyPlayerID  == PlayerPrefs.GetString("host") && GameConstants.gameModeID == GameModeName.MultiPlayer &&
         BowlerFunctionality.ballThrow == true)
         {
 
@@ -314,7 +314,7 @@ public class BatsManFunctionality : MonoBehaviour
         }
 
         // Practice mode needs no host check and sends no ball data.
-        if (Input.GetMouseButtonDown(0) && GameConstants.gameModeID == 1 && BowlerFunctionality.ballThrow == true &&popUpOn==false)
+        if (Input.GetMouseButtonDown(0) && GameConstants.gameModeID == GameModeName.Practice && BowlerFunctionality.ballThrow == true &&popUpOn==false)
         {
             PlayShot(shotDir);
             shotNum = temparr[tempInt];
@@ -323,7 +323,7 @@ public class BatsManFunctionality : MonoBehaviour
 
         #region  PAUSE
         //Pop Up
-        if (Input.GetKeyDown(KeyCode.Escape) && GameConstants.gameModeID == 2)
+        if (Input.GetKeyDown(KeyCode.Escape) && GameConstants.gameModeID == GameModeName.MultiPlayer)
         {
             // Multiplayer Escape does not pause time, because the match keeps going for the other
             // player. It only blocks shot input and shows the cancel dialog.
@@ -331,7 +331,7 @@ public class BatsManFunctionality : MonoBehaviour
             multiWarning.gameObject.SetActive(true);
            
         }
-        if (Input.GetKeyDown(KeyCode.Escape) && GameConstants.gameModeID == 1)
+        if (Input.GetKeyDown(KeyCode.Escape) && GameConstants.gameModeID == GameModeName.Practice)
         {
             PracticePause();
         }
@@ -1204,7 +1204,7 @@ public class BatsManFunctionality : MonoBehaviour
             #region ball 1 MyLogic
             case 1:
                 trail.enabled = true;
-                if (CheckCollsionBall.batTimer == 5)
+                if (CheckCollsionBall.batTimer == BatTime.VeryLate)
                 {
                     runCount = 6;
                 }
@@ -1502,11 +1502,11 @@ public class BatsManFunctionality : MonoBehaviour
             runOnball = 0;
         }
 
-        if (GameConstants.gameModeID == 1)
+        if (GameConstants.gameModeID == GameModeName.Practice)
         {
             scoreTextP.text = TotalRunScored.ToString();
         }
-        if (GameConstants.gameModeID == 2)
+        if (GameConstants.gameModeID == GameModeName.MultiPlayer)
         {
             if (GameConstants.isTestMatch == false)
             {
@@ -1542,18 +1542,18 @@ public class BatsManFunctionality : MonoBehaviour
             }
         }
 
-        if (GameConstants.gameModeID == 1)
+        if (GameConstants.gameModeID == GameModeName.Practice)
         {
             // ballCount is the 1-based number of the current ball, so it must be from 1 to the
             // array's length when this runs, or the index fails.
             runtxtP[BowlerFunctionality.ballCount - 1].text = runOnball.ToString();
         }
-        if (GameConstants.gameModeID == 2)
+        if (GameConstants.gameModeID == GameModeName.MultiPlayer)
         {
             runtxtM[BowlerFunctionality.ballCount-1].text = runOnball.ToString();
         }
         //MP run
-        if (GameConstants.gameModeID == 2)
+        if (GameConstants.gameModeID == GameModeName.MultiPlayer)
         {
             m_MPController.ballData.bd_runs = Run;
             m_MPController.ballData.bd_total = TotalRunScored;
@@ -1653,7 +1653,7 @@ public class BatsManFunctionality : MonoBehaviour
     /// </summary>
     public IEnumerator ShowRun()
     {
-        if (GameConstants.gameModeID == 2)  //Multiplayer
+        if (GameConstants.gameModeID == GameModeName.MultiPlayer)  //Multiplayer
         {
             yield return new WaitForSeconds(0.1f); 
             DisplayRun();

@@ -35,7 +35,7 @@ public class BatsmanStrength : MonoBehaviour{
 				// Only a batTimer of exactly 5 takes the random spread. Example: rolls 1 to 4 give
 				// 4, 5 to 8 give 3, and 9 to 10 give 2, which is 40%, 40% and 20%. Any other
 				// batTimer value gives a flat 3.
-				if (checkColBot.batTimer == 5){
+				if (checkColBot.batTimer == BatTime.VeryLate){
 				if (randomValu4 <= 4){
 					runsToAdd = 4; // batsman hit a 4
 				}else if(randomValu4 > 4 && randomValu4 <= 8){
@@ -48,20 +48,20 @@ public class BatsmanStrength : MonoBehaviour{
 
 				}
 			}else if (level == 2){ // one star up 
-				if (checkColBot.batTimer == 5){
+				if (checkColBot.batTimer == BatTime.VeryLate){
 					runsToAdd = 3; // very late hit but 3 still good score
 				}else{
 					runsToAdd = 4; // batsman hit 4!
 				}
 			}else if (level == 3){ // two star up 
-				if (checkColBot.batTimer == 5){
+				if (checkColBot.batTimer == BatTime.VeryLate){
 					runsToAdd = 3; // very late hit but 3 still good score
 				}else{
 					runsToAdd = 4; // batsman ran 4 
 				}
 			}else if (level == 4){ // two star up 
 				randomValu4 = UnityEngine.Random.Range(1, 11); // random number between 1 and 10
-				if (checkColBot.batTimer == 5){			
+				if (checkColBot.batTimer == BatTime.VeryLate){			
 				// At level 4 with batTimer 5, rolls 1 to 7 give 4 and rolls 8 to 10 give 6, so a
 				// six comes up 30% of the time. Any other batTimer gives a flat 4.
 				if (randomValu4 <= 7){
@@ -74,7 +74,7 @@ public class BatsmanStrength : MonoBehaviour{
 				}
 			}else if (level == 5){ // two star up 
 				randomValu4 = UnityEngine.Random.Range(1, 11); // random number between 1 and 10
-				if (checkColBot.batTimer == 5){			
+				if (checkColBot.batTimer == BatTime.VeryLate){			
 				// At level 5 the cut-off drops to 4, so rolls 5 to 10 give 6. That is a 60% chance
 				// of a six, against 30% at level 4.
 				if (randomValu4 <= 4){
@@ -91,7 +91,7 @@ public class BatsmanStrength : MonoBehaviour{
 			int randomValu1;
 			if (level == 1){ // just started
 				randomValu1 = UnityEngine.Random.Range(1, 11); // random number between 1 and 10
-				if (checkColBot.batTimer == 5){
+				if (checkColBot.batTimer == BatTime.VeryLate){
 				if (randomValu1 <= 4){
 					runsToAdd = 4; // batsman hit a 4
 				}else if(randomValu1 > 4 && randomValu1 <= 8){
@@ -104,20 +104,20 @@ public class BatsmanStrength : MonoBehaviour{
 
 				}
 			}else if (level == 2){ // one star up 
-				if (checkColBot.batTimer == 5){
+				if (checkColBot.batTimer == BatTime.VeryLate){
 					runsToAdd = 3; // very late hit but 3 still good score
 				}else{
 					runsToAdd = 4; // batsman hit 4!
 				}
 			}else if (level == 3){ // two star up 
-				if (checkColBot.batTimer == 5){
+				if (checkColBot.batTimer == BatTime.VeryLate){
 					runsToAdd = 3; // very late hit but 3 still good score
 				}else{
 					runsToAdd = 4; // batsman ran 4 
 				}
 			}else if (level == 4){ // two star up 
 				randomValu1 = UnityEngine.Random.Range(1, 11); // random number between 1 and 10
-				if (checkColBot.batTimer == 5){			
+				if (checkColBot.batTimer == BatTime.VeryLate){			
 				if (randomValu1 <= 7){
 					runsToAdd = 4; // batsman ran 4 
 				}else{
@@ -128,7 +128,7 @@ public class BatsmanStrength : MonoBehaviour{
 				}
 			}else if (level == 5){ // two star up 
 				randomValu1 = UnityEngine.Random.Range(1, 11); // random number between 1 and 10
-				if (checkColBot.batTimer == 5){			
+				if (checkColBot.batTimer == BatTime.VeryLate){			
 				if (randomValu1 <= 4){
 					runsToAdd = 4; // batsman ran 4 
 				}else{
@@ -305,7 +305,7 @@ public class BatsmanStrength : MonoBehaviour{
 		case 7: // u8-bttn
 			if (level == 1){ // just started
 				int randomValu8 = UnityEngine.Random.Range(1, 11); // random number between 1 and 10
-				if (checkColBot.batTimer == 5){
+				if (checkColBot.batTimer == BatTime.VeryLate){
 				if (randomValu8 <= 4){
 					runsToAdd = 4; // batsman hit a 4
 				}else if(randomValu8 > 4 && randomValu8 <= 8){
@@ -318,13 +318,13 @@ public class BatsmanStrength : MonoBehaviour{
 
 				}
 			}else if (level == 2){ // one star up 
-				if (checkColBot.batTimer == 5){
+				if (checkColBot.batTimer == BatTime.VeryLate){
 					runsToAdd = 3; // very late hit but 3 still good score
 				}else{
 					runsToAdd = 4; // batsman hit 4!
 				}
 			}else if (level == 3){ // two star up 
-				if (checkColBot.batTimer == 5){
+				if (checkColBot.batTimer == BatTime.VeryLate){
 					runsToAdd = 3; // very late hit but 3 still good score
 				}else{
 					runsToAdd = 4; // batsman ran 4 
@@ -332,7 +332,7 @@ public class BatsmanStrength : MonoBehaviour{
 			}else if (level == 4){ // two star up 
 				// This has the same 70% and 30% split between 4 and 6 as shot 1 at level 4.
 				randomValu4 = UnityEngine.Random.Range(1, 11); // random number between 1 and 10
-				if (checkColBot.batTimer == 5){			
+				if (checkColBot.batTimer == BatTime.VeryLate){			
 				if (randomValu4 <= 7){
 					runsToAdd = 4; // batsman ran 4 
 				}else{
@@ -344,7 +344,7 @@ public class BatsmanStrength : MonoBehaviour{
 			}else if (level == 5){ // two star up 
 				// This has the same 40% and 60% split between 4 and 6 as shot 1 at level 5.
 				randomValu4 = UnityEngine.Random.Range(1, 11); // random number between 1 and 10
-				if (checkColBot.batTimer == 5){			
+				if (checkColBot.batTimer == BatTime.VeryLate){			
 				if (randomValu4 <= 4){
 					runsToAdd = 4; // batsman ran 4 
 				}else{
@@ -392,7 +392,7 @@ public class BatsmanStrength : MonoBehaviour{
 		case 9: // u10-bttn
 			if (level == 1){ // just started
 				int randomValu9 = UnityEngine.Random.Range(1, 11); // random number between 1 and 10
-				if (checkColBot.batTimer == 5){
+				if (checkColBot.batTimer == BatTime.VeryLate){
 					if (randomValu9 <= 4){
 						runsToAdd = 4; // batsman hit a 4
 					}else if(randomValu9 > 4 && randomValu9 <= 8){
@@ -404,20 +404,20 @@ public class BatsmanStrength : MonoBehaviour{
 					runsToAdd = 3; // very late
 				}
 			}else if (level == 2){ // one star up 
-				if (checkColBot.batTimer == 5){
+				if (checkColBot.batTimer == BatTime.VeryLate){
 					runsToAdd = 3;
 				}else{
 					runsToAdd = 4; // batsman ran 4
 				}
 			}else if (level == 3){ // two star up 
-				if (checkColBot.batTimer == 5){
+				if (checkColBot.batTimer == BatTime.VeryLate){
 					runsToAdd = 3;
 				}else{
 					runsToAdd = 4; // batsman ran 4
 				}
 			}else if (level == 4){ // two star up 
 				randomValu4 = UnityEngine.Random.Range(1, 11); // random number between 1 and 10
-				if (checkColBot.batTimer == 5){			
+				if (checkColBot.batTimer == BatTime.VeryLate){			
 					if (randomValu4 <= 7){
 						runsToAdd = 4; // batsman ran 4 
 					}else{
@@ -428,7 +428,7 @@ public class BatsmanStrength : MonoBehaviour{
 				}
 			}else if (level == 5){ // two star up 
 				randomValu4 = UnityEngine.Random.Range(1, 11); // random number between 1 and 10
-				if (checkColBot.batTimer == 5){			
+				if (checkColBot.batTimer == BatTime.VeryLate){			
 					if (randomValu4 <= 4){
 						runsToAdd = 4; // batsman ran 4 
 					}else{
@@ -606,7 +606,7 @@ public class BatsmanStrength : MonoBehaviour{
 		case 16: // u17-bttn
 			if (level == 1){ // just started
 				int randomValu16 = UnityEngine.Random.Range(1, 11); // random number between 1 and 10
-				if (checkColBot.batTimer == 5){
+				if (checkColBot.batTimer == BatTime.VeryLate){
 					if (randomValu16 <= 4){
 						runsToAdd = 4; // batsman hit a 4
 				}else if(randomValu16 > 4 && randomValu16 <= 8){
@@ -618,20 +618,20 @@ public class BatsmanStrength : MonoBehaviour{
 				runsToAdd = 3; // very late
 				}
 			}else if (level == 2){ // one star up 
-				if (checkColBot.batTimer == 5){
+				if (checkColBot.batTimer == BatTime.VeryLate){
 					runsToAdd = 3;
 				}else{
 					runsToAdd = 4;
 				}
 			}else if (level == 3){ // two star up 
-				if (checkColBot.batTimer == 5){
+				if (checkColBot.batTimer == BatTime.VeryLate){
 					runsToAdd = 3;
 				}else{
 					runsToAdd = 4;
 				}
 			}else if (level == 4){ // two star up 
 				randomValu4 = UnityEngine.Random.Range(1, 11); // random number between 1 and 10
-				if (checkColBot.batTimer == 5){			
+				if (checkColBot.batTimer == BatTime.VeryLate){			
 				if (randomValu4 <= 7){
 					runsToAdd = 4; // batsman ran 4 
 				}else{
@@ -642,7 +642,7 @@ public class BatsmanStrength : MonoBehaviour{
 				}
 			}else if (level == 5){ // two star up 
 				randomValu4 = UnityEngine.Random.Range(1, 11); // random number between 1 and 10
-				if (checkColBot.batTimer == 5){			
+				if (checkColBot.batTimer == BatTime.VeryLate){			
 					if (randomValu4 <= 4){
 						runsToAdd = 4; // batsman ran 4 
 					}else{

@@ -819,7 +819,7 @@ public class BigMatchBatsman : MonoBehaviour {
 		{
 		case 1:
 			trail.enabled = true;
-			if(CheckCollsionBall.batTimer == 5)
+			if(CheckCollsionBall.batTimer == BatTime.VeryLate)
 			{
 				runCount = 6;
 			}

@@ -148,7 +148,7 @@ public class BowlerFunctionality : MonoBehaviour {
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 		// The connection object is shown only in online mode (gameModeID 2).
-		if (GameConstants.gameModeID == 2) {
+		if (GameConstants.gameModeID == GameModeName.MultiPlayer) {
 			mulitpayerconnectionObject.gameObject.SetActive(true);
 		} else {
 			mulitpayerconnectionObject.gameObject.SetActive(false);
@@ -158,19 +158,19 @@ public class BowlerFunctionality : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		testTargetPopup.SetActive (false);
-		if (GameConstants.gameModeID == 2) {
+		if (GameConstants.gameModeID == GameModeName.MultiPlayer) {
 			FlurryHelper.logEvent ("Multiplayer - Real Opponent - Start",false);
 			FlurryHelper.logEvent ("Start Screen",false);
 			FlurryHelper.logEvent ("Start Screen - Multiplayer",false);
 			FlurryHelper.logEvent ("Multiplayer - Real Opponent",false);
 		}
 		warning.SetActive (false);
-		if (GameConstants.gameModeID == 1) {
+		if (GameConstants.gameModeID == GameModeName.Practice) {
 			// Random.Range with ints excludes the upper bound, so this gives a practice opponent
 			// colour of 1 to 16.
 			randomColorPra=UnityEngine.Random.Range(1,17);		
 		}
-		if (GameConstants.gameModeID == 2) {
+		if (GameConstants.gameModeID == GameModeName.MultiPlayer) {
 			m_oChangeUniform=GameObject.Find("ColorScripts").GetComponent<UniformSelectionForMultiplayer>();
 			// Sends this player's uniform code to the opponent before the scene finishes setting
 			// up.
@@ -182,14 +182,14 @@ public class BowlerFunctionality : MonoBehaviour {
 		m_obat = GameObject.Find ("BatsmanStrike").GetComponent<BatsManFunctionality> ();
 		m_cO=GameObject.Find("ColorScripts").GetComponent<PlayerColors>();
 
-		if (GameConstants.gameModeID == 1) {
+		if (GameConstants.gameModeID == GameModeName.Practice) {
 			practisemodePanel.gameObject.SetActive (true);
 			practiseStart.gameObject.SetActive(true);
 			// Practice mode gives one wicket, and the coin reward is the score times the
 			// multiplier.
 			practiceEarn.text="You have 1 wicket in hand. \n Earn "+GameConstants.PracticeModeCoinMultiplier+"x coins of your score.";
 		}
-		if (GameConstants.gameModeID == 2) {
+		if (GameConstants.gameModeID == GameModeName.MultiPlayer) {
 			multiplayerPanel.gameObject.SetActive (true);
 
            // Limited-overs online layout. The host sits on the left and the guest on the right,
@@ -399,7 +399,7 @@ public class BowlerFunctionality : MonoBehaviour {
 		//real fucntionality...........
 
 
-				if ((GameConstants.gameModeID == 1)) {
+				if ((GameConstants.gameModeID == GameModeName.Practice)) {
 			if (PlayerPrefs.GetInt ("TypeOfBowler", 0) == 1) {
 				for (int i = 0; i < 4; i++) {
 					bowlerTypes [i].gameObject.SetActive (false);
@@ -463,7 +463,7 @@ public class BowlerFunctionality : MonoBehaviour {
 			}
 		}
 		// Online play starts with the countdown in Timer, which then starts the bowler.
-		if (GameConstants.gameModeID == 2) {
+		if (GameConstants.gameModeID == GameModeName.MultiPlayer) {
 			StartCoroutine (Timer ());
 		}
 
@@ -502,7 +502,7 @@ public class BowlerFunctionality : MonoBehaviour {
 		ballThrow = true;
 		bowlStartTime = Time.time;
 
-		if (GameConstants.gameModeID == 2) {
+		if (GameConstants.gameModeID == GameModeName.MultiPlayer) {
 			m_MPController.clearBallData();
 			m_MPController.ballData.bd_bowlerType=GameConstants.typeOfBowler;
 			m_MPController.ballData.bd_total=m_obat.TotalRunScored;
@@ -515,7 +515,7 @@ public class BowlerFunctionality : MonoBehaviour {
 			}
 		}
 		
-		if (GameConstants.gameModeID == 1) {
+		if (GameConstants.gameModeID == GameModeName.Practice) {
 			Debug.Log ("Ball Count   " + ballCount);
 			// After six balls, practice starts a fresh over by resetting the ball sprites and run
 			// labels.
@@ -635,7 +635,7 @@ public class BowlerFunctionality : MonoBehaviour {
 			Debug.Log ("it comes here   " + GameConstants.InningNo);
 			// End of the first innings. The total goes to the opponent, who turns it into a target
 			// of total + 1.
-			if (GameConstants.gameModeID == 2 && GameConstants.InningNo == 1) {
+			if (GameConstants.gameModeID == GameModeName.MultiPlayer && GameConstants.InningNo == 1) {
 				if (GameConstants.MyPlayerID == PlayerPrefs.GetString ("host")) {
 					interFacepanel.gameObject.SetActive (true);
 				} else {
@@ -734,7 +734,7 @@ public class BowlerFunctionality : MonoBehaviour {
                 CancelInvoke("MoveBowler");
                 //innings ended
                 Debug.Log("it comes here   " + GameConstants.InningNo);
-                if (GameConstants.gameModeID == 2 && GameConstants.InningNo == 1)
+                if (GameConstants.gameModeID == GameModeName.MultiPlayer && GameConstants.InningNo == 1)
                 {
                     if (GameConstants.MyPlayerID == PlayerPrefs.GetString("host"))
                     {
@@ -754,7 +754,7 @@ public class BowlerFunctionality : MonoBehaviour {
                     GameServicesHelper.sendTextMessage("GameInterval," + m_obat.TotalRunScored.ToString());
                     GameObject.Find("scriptObject2").GetComponent<changeHost>().StartAfterInterval();
                 }
-                else if (GameConstants.gameModeID == 2 && GameConstants.InningNo == 2)
+                else if (GameConstants.gameModeID == GameModeName.MultiPlayer && GameConstants.InningNo == 2)
                 {
                     if (GameConstants.MyPlayerID == PlayerPrefs.GetString("host"))
                     {
@@ -790,7 +790,7 @@ public class BowlerFunctionality : MonoBehaviour {
                         GameObject.Find("scriptObject2").GetComponent<changeHost>().StartAfterInterval();
 
                 }
-                else if (GameConstants.gameModeID == 2 && GameConstants.InningNo == 3)
+                else if (GameConstants.gameModeID == GameModeName.MultiPlayer && GameConstants.InningNo == 3)
                 {
                     if (GameConstants.MyPlayerID == PlayerPrefs.GetString("host"))
                     {
@@ -874,7 +874,7 @@ public class BowlerFunctionality : MonoBehaviour {
 		// reset to 0.
 		yield return new WaitForSeconds (0f);
 		bowler.SetInteger ("BallID", 0);
-		if (GameConstants.gameModeID == 2 && PlayerPrefs.GetString ("host") != GameConstants.MyPlayerID) {
+		if (GameConstants.gameModeID == GameModeName.MultiPlayer && PlayerPrefs.GetString ("host") != GameConstants.MyPlayerID) {
 			ballCount++;
 			PlayerPrefs.SetInt ("ballNum", ballCount);
 		}
@@ -1226,19 +1226,19 @@ public class BowlerFunctionality : MonoBehaviour {
 
 
 		yield return new WaitForSeconds (3.5f);
-		if (GameConstants.gameModeID == 1) {
+		if (GameConstants.gameModeID == GameModeName.Practice) {
 			// ballCount is at least 1 here because it is incremented before this coroutine's wait
 			// ends. The index covers 0 to 5 for one over.
 			runTextP[ballCount-1].GetComponent<UISprite> ().spriteName = "BallScore";
 
 		}
-		if (GameConstants.gameModeID == 2) {
+		if (GameConstants.gameModeID == GameModeName.MultiPlayer) {
 			runTextM[ballCount-1].GetComponent<UISprite> ().spriteName = "BallScore";
 
 
 		}
 
-		if (GameConstants.gameModeID == 2) {
+		if (GameConstants.gameModeID == GameModeName.MultiPlayer) {
 			if (GameConstants.MyPlayerID == PlayerPrefs.GetString ("host")) {
 				// Remaining runs = target + 1 - total, shown as 0 once the target is passed. For
 				// example, with a target of 20 and 23 scored, this is -2, which is shown as 0.
@@ -1390,7 +1390,7 @@ public class BowlerFunctionality : MonoBehaviour {
 		if(isHost && !m_MPController.controlDataAcked && GameConstants.InningNo == 1){
 			Debug.Log("MP : Players are not in sync at game startup ");
 		}
-		if (GameConstants.gameModeID == 2) {
+		if (GameConstants.gameModeID == GameModeName.MultiPlayer) {
 			Debug.Log ("invoke repeat bowler");
 			StartCoroutine (ShowBowlerNotification ());
 		}
@@ -1626,7 +1626,7 @@ public class BowlerFunctionality : MonoBehaviour {
 	/// mode, pausing hands off to the batsman's pause.
 	/// </summary>
 	void OnApplicationPause(bool pauseStatus) {
-		if (pauseStatus && GameConstants.gameModeID==2) {
+		if (pauseStatus && GameConstants.gameModeID==GameModeName.MultiPlayer) {
 			
 			GameServicesHelper.sendTextMessage("GameInterrupt1");
 			GameCurrency.CoinsDeducted(GameConstants.roomBet);
@@ -1634,7 +1634,7 @@ public class BowlerFunctionality : MonoBehaviour {
 			MainMenuManager.isRedirect = 3;
 			Application.LoadLevel("MainMenu");
 		} 
-		else if (pauseStatus && GameConstants.gameModeID==1){
+		else if (pauseStatus && GameConstants.gameModeID==GameModeName.Practice){
 			//when practice mode pause
 			if(pauseStatus){
 				m_obat.PracticePause();

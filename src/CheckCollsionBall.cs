@@ -33,7 +33,7 @@ public class CheckCollsionBall : MonoBehaviour {
 
 		// Mode 2 uses MultiplayerSetting and mode 4 the big match bowler; other modes use
 		// BowlerFunctionality.
-		if(GameConstants.gameModeID == 2)
+		if(GameConstants.gameModeID == GameModeName.MultiPlayer)
 			m_MPController = GameObject.Find("ScriptObject").GetComponent<MultiplayerSetting>();
 
 		if(GameConstants.gameModeID != 4)		//Not big match
@@ -94,7 +94,7 @@ public class CheckCollsionBall : MonoBehaviour {
 			oldballShadow.gameObject.SetActive (false);
 			// In multiplayer, only the client whose own id matches "host" goes on to play the shot
 			// and fill ballData.
-			if(GameConstants.gameModeID == 2 &&(GameConstants.OpponentPlayerID == PlayerPrefs.GetString("host", null)))
+			if(GameConstants.gameModeID == GameModeName.MultiPlayer &&(GameConstants.OpponentPlayerID == PlayerPrefs.GetString("host", null)))
 				return;
 
 
@@ -103,7 +103,7 @@ public class CheckCollsionBall : MonoBehaviour {
 
 			// Mode 1 records no ball data; it only plays sound, clears the marker and animates the
 			// shot.
-			if (GameConstants.gameModeID == 1) {
+			if (GameConstants.gameModeID == GameModeName.Practice) {
 
 
 
@@ -127,7 +127,7 @@ public class CheckCollsionBall : MonoBehaviour {
 				bigMatchBatsman.ballData.bd_ballDirection = BigMatchBatsman.shotNum;
 				bigMatchBatsman.ballData.bd_time_Direction = timeDif;
 			}
-			if(GameConstants.gameModeID == 2 &&(GameConstants.MyPlayerID ==  PlayerPrefs.GetString("host", null)))
+			if(GameConstants.gameModeID == GameModeName.MultiPlayer &&(GameConstants.MyPlayerID ==  PlayerPrefs.GetString("host", null)))
 			{
 				if (GameConstants.soundsEnabled) {
 					SoundManager.PlayHit ();

@@ -126,7 +126,7 @@ public class GameOverManager : MonoBehaviour
 	{
 		GameConstants.gameplaysBeforePrizeSignin++;
 		FlurryHelper.logEvent("End Screen");
-		if (GameConstants.gameModeID == 1)
+		if (GameConstants.gameModeID == GameModeName.Practice)
 		{
 			AdMaker.InterstitialEventOccured();
 			PractiseModeRun.text = PlayerPrefs.GetInt("PractiseModeRun",0).ToString();
@@ -156,7 +156,7 @@ public class GameOverManager : MonoBehaviour
 			GameCurrency.CoinsAdded(coinVal);
 			UpdateCoins.CallUpdate(GameConstants.MyCoins);
 		}
-		if (GameConstants.gameModeID == 2 || GameConstants.gameModeID == 3)
+		if (GameConstants.gameModeID == GameModeName.MultiPlayer || GameConstants.gameModeID == GameModeName.Bot)
         {
 
 			// The bet is taken from every online or bot result before the outcome is known. Only
@@ -172,7 +172,7 @@ public class GameOverManager : MonoBehaviour
 		OppChat.gameObject.SetActive(false);
 
         Debug.Log("game status   "+ GameConstants.matchStatus +"  "+ GameConstants.gameModeID);
-		if (GameConstants.gameModeID == 2 || GameConstants.gameModeID == 3)
+		if (GameConstants.gameModeID == GameModeName.MultiPlayer || GameConstants.gameModeID == GameModeName.Bot)
 		{
 			if (GameConstants.matchStatus == "normal")
 			{
@@ -235,11 +235,11 @@ public class GameOverManager : MonoBehaviour
 					param01.Add("xp_diff:","" + (GameConstants.MyXPLevel - GameConstants.OppXPLevel));
 					FlurryHelper.logEventWithParameters("Multiplayer - Win",param01);
 					
-					if(GameConstants.gameModeID == 2) // if real opponent
+					if(GameConstants.gameModeID == GameModeName.MultiPlayer) // if real opponent
 					{
 						FlurryHelper.logEvent("Multiplayer - Real Opponent -Win");
 					}
-					else if(GameConstants.gameModeID == 3) // if Bot
+					else if(GameConstants.gameModeID == GameModeName.Bot) // if Bot
 					{
 						Dictionary<String,string> param02 = new Dictionary<String,string>();
 						if(GroundChange.groundID == 1)
@@ -305,11 +305,11 @@ public class GameOverManager : MonoBehaviour
 						FlurryHelper.logEvent("Multiplayer - Lose Lords");
 					}
 					
-					if(GameConstants.gameModeID == 2) // if real opponent
+					if(GameConstants.gameModeID == GameModeName.MultiPlayer) // if real opponent
 					{
 						FlurryHelper.logEvent("Multiplayer - Real Opponent -Lose");
 					}
-					else if(GameConstants.gameModeID == 3) // if Bot
+					else if(GameConstants.gameModeID == GameModeName.Bot) // if Bot
 					{
 						Dictionary<String,string> param02 = new Dictionary<String,string>();
 						if(GroundChange.groundID == 1)
@@ -350,7 +350,7 @@ public class GameOverManager : MonoBehaviour
 					
 			}
 		}
-		if (GameConstants.gameModeID == 2 || GameConstants.gameModeID == 3)
+		if (GameConstants.gameModeID == GameModeName.MultiPlayer || GameConstants.gameModeID == GameModeName.Bot)
 		{
 			if (GameConstants.matchStatus == "Draw")
 			{
@@ -389,7 +389,7 @@ public class GameOverManager : MonoBehaviour
 
 		switch (GameConstants.gameModeID)
 		{
-			case 1:	// if in Practice Mode
+			case GameModeName.Practice:	// if in Practice Mode
 				PanelPractice.gameObject.SetActive(true);
 				PanelMultiplayer.gameObject.SetActive(false);
 				PanelBigMatch.gameObject.SetActive(false);
@@ -440,7 +440,7 @@ public class GameOverManager : MonoBehaviour
 					
 																							
 				break;
-			case 2:	// if in Multiplayer Mode
+			case GameModeName.MultiPlayer:	// if in Multiplayer Mode
 				PanelPractice.gameObject.SetActive(false);
 				PanelMultiplayer.gameObject.SetActive(true);
 				PanelBigMatch.gameObject.SetActive(false);
@@ -453,7 +453,7 @@ public class GameOverManager : MonoBehaviour
 				GameServicesHelper.sendTextMessage("SendXp,"+GameConstants.MyXPLevel);
 					
 				break;
-			case 3:	// if in Challenge Bot
+			case GameModeName.Bot:	// if in Challenge Bot
 				
 				
 				// This turns off bot behaviour while the end screen is active. A bot rematch loads
@@ -613,7 +613,7 @@ public class GameOverManager : MonoBehaviour
 		// gameplay counter is reset on every low-coin end screen, even after all five have fired.
 		if(GameConstants.MyCoins < 50)
 		{
-			if(GameConstants.gameModeID == 2 || GameConstants.gameModeID == 3)
+			if(GameConstants.gameModeID == GameModeName.MultiPlayer || GameConstants.gameModeID == GameModeName.Bot)
 			{
 				Dictionary<String,string> param01;
 					param01 = new Dictionary<String,string>();
@@ -809,11 +809,11 @@ public class GameOverManager : MonoBehaviour
 	public void Home()
 	{
 		
-		if (GameConstants.gameModeID == 1)
+		if (GameConstants.gameModeID == GameModeName.Practice)
 		{
 			MainMenuManager.isRedirect = 2;
 		}
-		else if (GameConstants.gameModeID == 2 || GameConstants.gameModeID == 3)
+		else if (GameConstants.gameModeID == GameModeName.MultiPlayer || GameConstants.gameModeID == GameModeName.Bot)
 		{
 			AdMaker.InterstitialEventOccured();
 			// The other side marks OpponentNotAvailable on this message, so its Rematch leads to
@@ -940,7 +940,7 @@ public class GameOverManager : MonoBehaviour
 		
 		if(GameConstants.MyCoins >= GameConstants.roomBet)
 		{
-			if(!GameConstants.OpponentNotAvailable && GameConstants.gameModeID == 2)
+			if(!GameConstants.OpponentNotAvailable && GameConstants.gameModeID == GameModeName.MultiPlayer)
 			{
 				// The side that is not host announces its readiness with ReqStatus. The host
 				// instead sends Retry, which starts the other side's polling. Both paths must
@@ -961,13 +961,13 @@ public class GameOverManager : MonoBehaviour
 				PlayerPrefs.SetString("host", PlayerPrefs.GetString("Player2"));
 				
 				GameConstants.InningNo = 1;
-				GameConstants.gameModeID = 2;
+				GameConstants.gameModeID = GameModeName.MultiPlayer;
 			}
-			else if(GameConstants.gameModeID == 3 && GameConstants.RematchesThisBot <= GameConstants.BotRematchFrequency)
+			else if(GameConstants.gameModeID == GameModeName.Bot && GameConstants.RematchesThisBot <= GameConstants.BotRematchFrequency)
 			{
 				StartCoroutine(BotplayAgain());
 			}
-			else if(GameConstants.gameModeID == 3 && GameConstants.RematchesThisBot > GameConstants.BotRematchFrequency)
+			else if(GameConstants.gameModeID == GameModeName.Bot && GameConstants.RematchesThisBot > GameConstants.BotRematchFrequency)
 			{
 				StartCoroutine(ActivateDontPlay());
 			}
@@ -1033,7 +1033,7 @@ public class GameOverManager : MonoBehaviour
 		yield return new WaitForSeconds(0.6f);
 		
 		GameConstants.InningNo = 1;
-		GameConstants.gameModeID = 3;
+		GameConstants.gameModeID = GameModeName.Bot;
 		
 		Dictionary<String,string> param02 = new Dictionary<String,string>();
 		if(GroundChange.groundID == 1)
@@ -1070,7 +1070,7 @@ public class GameOverManager : MonoBehaviour
 	
 	IEnumerator ActivateDontPlay()
 	{
-		if(GameConstants.gameModeID == 3)
+		if(GameConstants.gameModeID == GameModeName.Bot)
 		{
 			// A bot rematch that is refused restores the colours stored with the player's jersey
 			// choice before returning to the menu.

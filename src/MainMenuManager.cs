@@ -128,7 +128,7 @@ public class MainMenuManager : MonoBehaviour
 
 		case 1:
             //** End Screen Back Button (2) **/
-            if(GameConstants.gameModeID==1)
+            if(GameConstants.gameModeID==GameModeName.Practice)
 				MultiplayerMode("Practice Mode End Screen");
 			else
 				MultiplayerMode("BigMatches Mode End Screen");
@@ -393,7 +393,7 @@ public class MainMenuManager : MonoBehaviour
 	public void PracticeMode()		// Game Mode (0) 
 	{
 		FlurryHelper.logEvent("Select Practice Mode");
-		GameConstants.gameModeID = 1;
+		GameConstants.gameModeID = GameModeName.Practice;
         PanelGameMode.gameObject.SetActive(false);
         PanelChallengeRooms.gameObject.SetActive(false);
         PanelMultiplayerUniforms.gameObject.SetActive(false);
@@ -508,7 +508,7 @@ public class MainMenuManager : MonoBehaviour
 					myPlayerName.text = GameConstants.myName.Substring (0, GameConstants.myName.Length);
 				}
 
-				GameConstants.gameModeID = 2;
+				GameConstants.gameModeID = GameModeName.MultiPlayer;
 				PanelGameMode.gameObject.SetActive (false);
 				PanelChallengeRooms.gameObject.SetActive (false);
 				PanelMultiplayerUniforms.gameObject.SetActive (true);
@@ -707,7 +707,7 @@ public class MainMenuManager : MonoBehaviour
     #region Practice Methods
     public void Bowler_Fast()
 	{
-		GameConstants.gameModeID = 1;
+		GameConstants.gameModeID = GameModeName.Practice;
 		showBowlerReadyStrip.gameObject.SetActive(true);
 		Debug.Log ("fast bowler practise");
 		// Flurry : START!
@@ -724,7 +724,7 @@ public class MainMenuManager : MonoBehaviour
 	
 	public void Bowler_Medium()
 	{
-		GameConstants.gameModeID = 1;
+		GameConstants.gameModeID = GameModeName.Practice;
 		showBowlerReadyStrip.gameObject.SetActive(true);
 		Debug.Log ("medium fast bowler practise");
 		// Flurry : START!
@@ -741,7 +741,7 @@ public class MainMenuManager : MonoBehaviour
 	
 	public void Bowler_OffSpin()
 	{
-		GameConstants.gameModeID = 1;
+		GameConstants.gameModeID = GameModeName.Practice;
 		showBowlerReadyStrip.gameObject.SetActive(true);
 		Debug.Log ("offspin bowler practise");
 		// Flurry : START!
@@ -758,7 +758,7 @@ public class MainMenuManager : MonoBehaviour
 	
 	public void Bowler_LegSpin()
 	{
-		GameConstants.gameModeID = 1;
+		GameConstants.gameModeID = GameModeName.Practice;
 		showBowlerReadyStrip.gameObject.SetActive(true);
 		Debug.Log ("legspin bowler practise");
 		// Flurry : START!
@@ -778,7 +778,7 @@ public class MainMenuManager : MonoBehaviour
     public static void StartMatch()
 	{
 
-		GameConstants.gameModeID = 2;
+		GameConstants.gameModeID = GameModeName.MultiPlayer;
 		// Player1 is copied from the stored "host" value, so "host" must be set before the match
 		// starts.
 		PlayerPrefs.SetString("Player1",PlayerPrefs.GetString("host"));

@@ -174,7 +174,7 @@ public class MultiplayerSetting: MonoBehaviour {
 	void onDisconnectedOrLeftRoomPeerLeft(string participantId)
 	{
 
-		if(GameConstants.gameModeID == 2)
+		if(GameConstants.gameModeID == GameModeName.MultiPlayer)
 		{
 			Debug.Log ("WIN Peer Left ");
 			GameConstants.OpponentNotAvailable = true;

@@ -20,11 +20,11 @@ public class PlayerColors : MonoBehaviour {
 	{
 		Dictionary<string,string> dict = new Dictionary<string,string>();
 
-		if (GameConstants.gameModeID == 1)
+		if (GameConstants.gameModeID == GameModeName.Practice)
 		{
 			FlurryHelper.logEvent("Select Practice Mode",false);
 		}
-		if (GameConstants.gameModeID == 2 || GameConstants.gameModeID == 3)
+		if (GameConstants.gameModeID == GameModeName.MultiPlayer || GameConstants.gameModeID == GameModeName.Bot)
 		{
 			FlurryHelper.logEvent("Select Multiplayer Mode",false);
 		}
@@ -105,7 +105,7 @@ public class PlayerColors : MonoBehaviour {
 		dict.Add("Jersey Selected", colorCode.ToString());
 		FlurryHelper.logEventWithParameters ("Select Jersey", dict, false);
 
-		if (GameConstants.gameModeID == 1)
+		if (GameConstants.gameModeID == GameModeName.Practice)
 		{
 
 			mainMenu.PracticeModeBowler();
@@ -113,7 +113,7 @@ public class PlayerColors : MonoBehaviour {
 			PlayerPrefsX.SetColor("PraColorstr",myStripes);
 
 		}
-		else if (GameConstants.gameModeID == 2 || GameConstants.gameModeID == 3)
+		else if (GameConstants.gameModeID == GameModeName.MultiPlayer || GameConstants.gameModeID == GameModeName.Bot)
 		{
 			mainMenu.MultiplayerModeRooms();
 		}

@@ -63,7 +63,7 @@ public class PlayerConnection : MonoBehaviour
 			isingame = true;
 			isbotENable = false;
 			botIntroTimer = 15f;
-			GameConstants.gameModeID = 3;
+			GameConstants.gameModeID = GameModeName.Bot;
 			GameConstants.RematchesThisBot = 0;
 			mainMenu.botProfiles.GenerateProfile();
 			mainMenu.oppFrameWaiting.gameObject.SetActive(false);
@@ -547,7 +547,7 @@ public class PlayerConnection : MonoBehaviour
         GameServicesHelper.cancelMatchMaking();
 
 
-        GameConstants.gameModeID = 3;
+        GameConstants.gameModeID = GameModeName.Bot;
         mainMenu.botProfiles.GenerateProfile();
         mainMenu.oppFrameWaiting.gameObject.SetActive(false);
         mainMenu.oppFrame.gameObject.SetActive(true);

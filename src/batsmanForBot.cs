@@ -662,7 +662,7 @@ public class batsmanForBot:MonoBehaviour{
                 case 1: trail.enabled = true;
                     // Only a batTimer of exactly 5 turns shot 1 into a six. Every other value
                     // gives a four.
-                    if (checkColBot.batTimer == 5)
+                    if (checkColBot.batTimer == BatTime.VeryLate)
                     {
                         runCount = 6;
                     }
@@ -883,7 +883,7 @@ public class batsmanForBot:MonoBehaviour{
 
                     case 1:
                         trail.enabled = true;
-                        if (checkColBot.batTimer == 5)
+                        if (checkColBot.batTimer == BatTime.VeryLate)
                         {
                             runCount = 6;
                         }
@@ -1450,8 +1450,7 @@ public class batsmanForBot:MonoBehaviour{
 						{
 							runsNeeded = 0;
 						}
-                        // Six balls per innings is assumed here.
-                        test_StatsRemaining.text = "Need " + runsNeeded.ToString() + " runs in " + (6 - bowlerForBot.ballCount).ToString() + " balls";
+                        test_StatsRemaining.text = "Need " + runsNeeded.ToString() + " runs in " + (bowlerForBot.BallsPerInnings - bowlerForBot.ballCount).ToString() + " balls";
 					}
 			}
 			else if(GameConstants.InningNo==1)

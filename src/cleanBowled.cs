@@ -16,9 +16,9 @@ public class cleanBowled : MonoBehaviour {
 	void Start () {
 		if(GameConstants.gameModeID != 4)
 			m_oBall = GameObject.Find("Bowler").GetComponent<BowlerFunctionality>();
-		if(GameConstants.gameModeID == 1 || GameConstants.gameModeID == 2)
+		if(GameConstants.gameModeID == GameModeName.Practice || GameConstants.gameModeID == GameModeName.MultiPlayer)
 			m_oBat = GameObject.Find("BatsmanStrike").GetComponent<BatsManFunctionality>();
-		if(GameConstants.gameModeID == 2)
+		if(GameConstants.gameModeID == GameModeName.MultiPlayer)
 			m_MPController = GameObject.Find("ScriptObject").GetComponent<MultiplayerSetting>();
 		if(GameConstants.gameModeID == 4)
 			m_oBallBigMatch = GameObject.Find("Bowler").GetComponent<BigMatchBowler>();
@@ -31,7 +31,7 @@ public class cleanBowled : MonoBehaviour {
 
 		// As in CheckCollsionBall, only the host plays an online delivery out; the guest is told
 		// of the wicket by the ball data.
-		if(GameConstants.gameModeID == 2 && GameConstants.OpponentPlayerID == PlayerPrefs.GetString("host", null))
+		if(GameConstants.gameModeID == GameModeName.MultiPlayer && GameConstants.OpponentPlayerID == PlayerPrefs.GetString("host", null))
 		{
 			col.gameObject.SetActive(false);
 			return;
@@ -40,14 +40,14 @@ public class cleanBowled : MonoBehaviour {
 		Bowled(col.gameObject);
 		Debug.Log("BOWLED");
 
-		if(GameConstants.gameModeID == 1)
+		if(GameConstants.gameModeID == GameModeName.Practice)
 		{
 			m_oBall.CancelInvoke("MoveBowler");
 			BowlerFunctionality.ballThrow = false;
 			PlayerPrefs.SetInt("PractiseModeRun", m_oBat.TotalRunScored);
 			Application.LoadLevel("GameOver");
 		}
-		if(GameConstants.gameModeID == 2)
+		if(GameConstants.gameModeID == GameModeName.MultiPlayer)
 		{
 			m_MPController.ballData.bd_wicket = true;
 			m_MPController.ballData.bd_time_Wicket = Time.time - m_oBall.bowlStartTime;

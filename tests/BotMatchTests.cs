@@ -12,7 +12,7 @@ public class BotMatchTests
 		GameConstants.myName = "Ravi";
 		GameConstants.oppName = "Steve";
 		GameConstants.MyProfileImg = new WWW("http://photos.example/ravi.png");
-		GameConstants.gameModeID = 3;
+		GameConstants.gameModeID = GameModeName.Bot;
 		GameConstants.roomBet = 50;
 		GameConstants.isTestMatch = true;
 		Host.StartScene("GamePlay_bot");
@@ -96,7 +96,7 @@ public class BotMatchTests
 		TestGame.Find<GameOverManager>("Main Camera").Rematch();
 		Assert.True(TestGame.RunUntil(() => Application.loadedLevelName == "GamePlay_bot", 5));
 
-		GameConstants.gameModeID = 3;
+		GameConstants.gameModeID = GameModeName.Bot;
 		Host.StartScene("GameOver");
 		TestGame.Run(2f);
 		var over = TestGame.Find<GameOverManager>("Main Camera");

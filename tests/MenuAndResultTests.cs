@@ -7,7 +7,7 @@ public class MenuAndResultTests
 {
 	static void BotMatchOver(string winner)
 	{
-		GameConstants.gameModeID = 3;
+		GameConstants.gameModeID = GameModeName.Bot;
 		GameConstants.matchStatus = "normal";
 		GameConstants.winnerName = winner;
 		Host.StartScene("GameOver");
@@ -78,7 +78,7 @@ public class MenuAndResultTests
 	public void BallDataSurvivesTheTripBetweenDevices()
 	{
 		TestGame.Reset();
-		GameConstants.gameModeID = 2;
+		GameConstants.gameModeID = GameModeName.MultiPlayer;
 		Host.StartScene("GamePlay");
 		TestGame.Run(0.1f);
 		var sender = TestGame.Find<MultiplayerSetting>("ScriptObject");

@@ -21,7 +21,7 @@ public class OnlineTests
 		GameConstants.OpponentProfileImg = GameConstants.MyProfileImg = new WWW("http://photos.example/none.png");
 		PlayerPrefs.SetString("host", host);
 		PlayerPrefs.SetString("Player2", host == "h" ? "g" : "h");
-		GameConstants.gameModeID = 2;
+		GameConstants.gameModeID = GameModeName.MultiPlayer;
 		GameConstants.isTestMatch = true;
 		GameConstants.roomBet = 50;
 		GameConstants.InningNo = inning;

@@ -99,7 +99,7 @@ public class StoreAndServicesTests : WithBackend
 		TestGame.Reset("Intro");
 		Environment.SetEnvironmentVariable("UNITY_WWW_HOST", backend.address);
 		TestGame.Run(0.1f);
-		GameConstants.gameModeID = 1;
+		GameConstants.gameModeID = GameModeName.Practice;
 		Host.StartScene("GameOver");
 		TestGame.Run(0.1f);
 		TestGame.Find<GameOverManager>("Main Camera").OpenFeedbackForm();
