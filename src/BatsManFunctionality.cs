@@ -14,7 +14,7 @@ public class BatsManFunctionality : MonoBehaviour
     public Animator Umpire;
     /// <summary>
     /// Static so that other scripts can read the shot last chosen; it is set right after PlayShot
-    /// from temparr[tempInt], and DisplayRun scores this value.
+    /// from shotChoices[shotIndex], and DisplayRun scores this value.
     /// </summary>
     public static int shotNum;
     private int[] batShot;
@@ -68,11 +68,11 @@ public class BatsManFunctionality : MonoBehaviour
     }
     private ShotDirection shotDir;
     /// <summary>
-    /// Holds the shot table picked by the last PlayShot. Update reads temparr[tempInt] right after
+    /// Holds the shot table picked by the last PlayShot. Update reads shotChoices[shotIndex] right after
     /// PlayShot, so both fields must be set together.
     /// </summary>
-    private int[] temparr;
-    private int tempInt;
+    private int[] shotChoices;
+    private int shotIndex;
     void Awake()
     {
         if (GameConstants.soundsEnabled == true)
@@ -277,8 +277,8 @@ public class BatsManFunctionality : MonoBehaviour
         // same frame.
         if (Input.touchCount > 0)
         {
-            Touch oT1 = Input.GetTouch(0);
-            if (oT1.position.x > Screen.width / 2)
+            Touch firstTouch = Input.GetTouch(0);
+            if (firstTouch.position.x > Screen.width / 2)
             {
                 shotDir = ShotDirection.Right;
                 Debug.Log("Right Click");
@@ -301,11 +301,11 @@ public class BatsManFunctionality : MonoBehaviour
         {
 
             // PlayShot must run first: it clears ballThrow, which stops this branch running again
-            // for the same delivery, and it fills temparr and tempInt, which are read on the next
+            // for the same delivery, and it fills shotChoices and shotIndex, which are read on the next
             // line.
             PlayShot(shotDir);
 
-            shotNum = temparr[tempInt];
+            shotNum = shotChoices[shotIndex];
             // Worked example: a bowl that started at 12.0 s with a tap at 12.8 s gives
             // fPressedTime 0.8. This is game time, so the 0.9 timeScale applies.
             float fPressedTime = Time.time - m_oBall.bowlStartTime;
@@ -317,7 +317,7 @@ public class BatsManFunctionality : MonoBehaviour
         if (Input.GetMouseButtonDown(0) && GameConstants.gameModeID == GameModeName.Practice && BowlerFunctionality.ballThrow == true &&popUpOn==false)
         {
             PlayShot(shotDir);
-            shotNum = temparr[tempInt];
+            shotNum = shotChoices[shotIndex];
         }
         #endregion
 
@@ -402,17 +402,17 @@ public class BatsManFunctionality : MonoBehaviour
         isNorunBug = true;
         if (dir == ShotDirection.Left)
         {
-            temparr = FastShotSelection_Left(BowlerFunctionality.ballId);
+            shotChoices = FastShotSelection_Left(BowlerFunctionality.ballId);
         }
         else if (dir == ShotDirection.Right)
         {
-            temparr = FastShotSelection_Right(BowlerFunctionality.ballId);
+            shotChoices = FastShotSelection_Right(BowlerFunctionality.ballId);
         }
 
         // With the int overload, Random.Range excludes the maximum, so indices run from 0 to
         // Length-1. For a table of {10, 11}, each shot comes up half the time.
-        tempInt = Random.Range(0, temparr.Length);
-        StartCoroutine(ChangeShot(temparr[tempInt]));
+        shotIndex = Random.Range(0, shotChoices.Length);
+        StartCoroutine(ChangeShot(shotChoices[shotIndex]));
     }
     /// <summary>
     /// The Shot value is set and then reset to 0 one frame later, so the animator sees it as a

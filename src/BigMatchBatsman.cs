@@ -36,8 +36,8 @@ public class BigMatchBatsman : MonoBehaviour {
 	public TrailRenderer trail;
 	ShotDirection shotDir;
 
-	int[] tempArr;
-	int tempInt;
+	int[] shotChoices;
+	int shotIndex;
 
 	public enum ShotDirection
 	{
@@ -106,10 +106,10 @@ public class BigMatchBatsman : MonoBehaviour {
 
 				PlayShot(shotDir);
 				
-				// This must come after PlayShot, which fills tempArr and tempInt. DisplayRun later
+				// This must come after PlayShot, which fills shotChoices and shotIndex. DisplayRun later
 				// reads the static shotNum through GiveRun, so the shot that scores is the same
 				// entry that was animated.
-				shotNum = tempArr[tempInt];
+				shotNum = shotChoices[shotIndex];
 			}
 		}
 		// The back key also freezes time and sets popUpOn, which blocks taps until NoButton or
@@ -134,18 +134,18 @@ public class BigMatchBatsman : MonoBehaviour {
 		
 		if(dir == ShotDirection.Left)
 		{
-			tempArr = FastShotSelection_Left(BigMatchBowler.ballID);
+			shotChoices = FastShotSelection_Left(BigMatchBowler.ballID);
 		}
 		else if(dir == ShotDirection.Right)
 		{
-			tempArr = FastShotSelection_Right(BigMatchBowler.ballID);
+			shotChoices = FastShotSelection_Right(BigMatchBowler.ballID);
 		}
 		
 		// The int overload of Random.Range excludes the maximum, so the index is always valid. For
 		// example, {10,11} gives index 0 or 1 with equal chance.
-		tempInt = Random.Range(0, tempArr.Length);
+		shotIndex = Random.Range(0, shotChoices.Length);
 
-		StartCoroutine(ChangeShot(tempArr[tempInt]));
+		StartCoroutine(ChangeShot(shotChoices[shotIndex]));
 	}
 
 	public void LeaveGame()
@@ -1011,40 +1011,40 @@ public class BigMatchBatsman : MonoBehaviour {
 	/// </summary>
 	public void DisplayRun()
 	{
-		int tempCheck = GiveRun(shotNum);
-		if((tempCheck) == 1)
+		int runs = GiveRun(shotNum);
+		if((runs) == 1)
 		{
 			runOnBall = 1;
 			runBoard.sprite = sprites[1];
 			totalRunsScored = totalRunsScored + 1;
 		}
-		if((tempCheck) == 2)
+		if((runs) == 2)
 		{
 			runOnBall = 2;
 			runBoard.sprite = sprites[2];
 			totalRunsScored = totalRunsScored + 2;
 		}
-		if(tempCheck == 3)
+		if(runs == 3)
 		{
 			runOnBall = 3;
 			runBoard.sprite = sprites[3];
 			totalRunsScored = totalRunsScored + 3;
 		}
-		if(tempCheck == 4)
+		if(runs == 4)
 		{
 			runOnBall = 4;
 			runBoard.sprite = sprites[4];
 			totalRunsScored = totalRunsScored + 4;
 			StartCoroutine(UmpireAction(3));
 		}
-		if(tempCheck == 6)
+		if(runs == 6)
 		{
 			runOnBall = 6;
 			runBoard.sprite = sprites[5];
 			totalRunsScored = totalRunsScored + 6;
 			StartCoroutine(UmpireAction(2));
 		}
-		if(tempCheck == 0)
+		if(runs == 0)
 		{
 			runOnBall = 0;
 		}
@@ -1055,18 +1055,18 @@ public class BigMatchBatsman : MonoBehaviour {
 		runsToDisplay = runsToDisplay + runOnBall;
 		m_oBall.myRunsText.text = runsToDisplay.ToString();
 		
-		int tempRuns = m_oBall.targetRuns - totalRunsScored;
+		int runsNeeded = m_oBall.targetRuns - totalRunsScored;
 		// The needed figure never goes below zero. For example, a target of 30 with 34 scored
 		// shows "Need 0".
-		if(tempRuns <= 0)
+		if(runsNeeded <= 0)
 		{
-			tempRuns = 0;
+			runsNeeded = 0;
 		}
-		statsNeeded.text = "Need " + tempRuns.ToString() + " runs in " + m_oBall.bowlsRemainCount + " balls";
+		statsNeeded.text = "Need " + runsNeeded.ToString() + " runs in " + m_oBall.bowlsRemainCount + " balls";
 		// BigMatchBowler.ballCount counts from 1, so the board slot is ballCount - 1.
 		runboardText[BigMatchBowler.ballCount - 1].text = runOnBall.ToString();
 
-		ballData.bd_runs = tempCheck;
+		ballData.bd_runs = runs;
 		ballData.bd_total = totalRunsScored;
 	}
 

@@ -96,7 +96,7 @@ public class BigMatchBowler : MonoBehaviour
 	public UILabel myRunsText,myWicketsText,oppRunsText,oppWicketsText;
 
 	public int bowlsRemainCount = 0;
-	private  PlayerColors m_Co = null;
+	private  PlayerColors m_oColors = null;
 
 	public BigMatchHelper bigHelper;
 	public int myScore, oppScore;
@@ -114,8 +114,8 @@ public class BigMatchBowler : MonoBehaviour
 		myCountryName.text = myCountryFlag.spriteName = GameConstants.bigMatchMyCountry;
 		oppCountryName.text = oppCountryFlag.spriteName = GameConstants.bigMatchOppCountry;
 
-		// MyUniformApply and OppUniformApply below call m_Co, so this lookup must come first.
-		m_Co = GameObject.Find("ColorScripts").GetComponent<PlayerColors>();
+		// MyUniformApply and OppUniformApply below call m_oColors, so this lookup must come first.
+		m_oColors = GameObject.Find("ColorScripts").GetComponent<PlayerColors>();
 
 		MyUniformApply();
 		OppUniformApply();
@@ -289,41 +289,41 @@ public class BigMatchBowler : MonoBehaviour
 		
 		if ( GameConstants.bigMatchMyCountry == "AUS")
 		{	
-			m_Co.MyColors("Aus");
+			m_oColors.MyColors("Aus");
 		}
 		else if(GameConstants.bigMatchMyCountry == "SL")
 		{
-			m_Co.MyColors("SL");
+			m_oColors.MyColors("SL");
 		}
 		else if(GameConstants.bigMatchMyCountry == "SA")
 		{
-			m_Co.MyColors("SA");
+			m_oColors.MyColors("SA");
 		}
 		else if (GameConstants.bigMatchMyCountry == "IND")
 		{
 			
-			m_Co.MyColors("India");
+			m_oColors.MyColors("India");
 		}
 		else if (GameConstants.bigMatchMyCountry == "PAK")
 		{
 			
-			m_Co.MyColors("Pak");
+			m_oColors.MyColors("Pak");
 		}
 		else if(GameConstants.bigMatchMyCountry == "WI")
 		{
-			m_Co.MyColors("WI");
+			m_oColors.MyColors("WI");
 		}
 		else if( GameConstants.bigMatchMyCountry == "ENG")
 		{
-			m_Co.MyColors("Eng");
+			m_oColors.MyColors("Eng");
 		}
 		else if(GameConstants.bigMatchMyCountry == "NZ")
 		{
-			m_Co.MyColors("NZ");
+			m_oColors.MyColors("NZ");
 		}
 		else
 		{
-			m_Co.MyColors("Default");
+			m_oColors.MyColors("Default");
 		}
 		
 		
@@ -345,41 +345,41 @@ public class BigMatchBowler : MonoBehaviour
 		
 		if ( GameConstants.bigMatchOppCountry == "AUS")
 		{
-			m_Co.OppUniform(4);
+			m_oColors.OppUniform(4);
 		}
 		else if(GameConstants.bigMatchOppCountry == "SL")
 		{
-			m_Co.OppUniform(8);
+			m_oColors.OppUniform(8);
 		}
 		else if(GameConstants.bigMatchOppCountry == "SA")
 		{
-			m_Co.OppUniform(6);
+			m_oColors.OppUniform(6);
 		}
 		else if (GameConstants.bigMatchOppCountry == "IND")
 		{
 			
-			m_Co.OppUniform(1);
+			m_oColors.OppUniform(1);
 		}
 		else if (GameConstants.bigMatchOppCountry == "PAK")
 		{
 			
-			m_Co.OppUniform(2);
+			m_oColors.OppUniform(2);
 		}
 		else if(GameConstants.bigMatchOppCountry == "WI")
 		{
-			m_Co.OppUniform(7);
+			m_oColors.OppUniform(7);
 		}
 		else if( GameConstants.bigMatchOppCountry == "ENG")
 		{
-			m_Co.OppUniform(3);
+			m_oColors.OppUniform(3);
 		}
 		else if(GameConstants.bigMatchOppCountry == "NZ")
 		{
-			m_Co.OppUniform(5);
+			m_oColors.OppUniform(5);
 		}
 		else
 		{
-			m_Co.OppUniform(0);
+			m_oColors.OppUniform(0);
 		}
 		
 		keeperJersey.color = PlayerColors.myJersey;

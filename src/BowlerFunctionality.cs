@@ -87,7 +87,7 @@ public class BowlerFunctionality : MonoBehaviour {
 	/// Practice-mode over counter. It rises whenever the stored ball number hits a multiple of 6.
 	/// </summary>
 	int overCountP=0;
-	BatsManFunctionality m_obat;
+	BatsManFunctionality m_oBat;
 
 	public GameObject startPop1;
 	public GameObject startPop2;
@@ -121,7 +121,7 @@ public class BowlerFunctionality : MonoBehaviour {
     public SpriteRenderer bowStr ;
 	public SpriteRenderer[] bowlerJersey ;
 	public SpriteRenderer[] bowlerStripes;
-	PlayerColors m_cO;
+	PlayerColors m_oColors;
 	int randomColorPra;
 	public GameObject practiseStart;
 	public GameObject tapToBat;
@@ -179,8 +179,8 @@ public class BowlerFunctionality : MonoBehaviour {
 		}
 		practisemodePanel.gameObject.SetActive (false);
 		multiplayerPanel.gameObject.SetActive (false);
-		m_obat = GameObject.Find ("BatsmanStrike").GetComponent<BatsManFunctionality> ();
-		m_cO=GameObject.Find("ColorScripts").GetComponent<PlayerColors>();
+		m_oBat = GameObject.Find ("BatsmanStrike").GetComponent<BatsManFunctionality> ();
+		m_oColors=GameObject.Find("ColorScripts").GetComponent<PlayerColors>();
 
 		if (GameConstants.gameModeID == GameModeName.Practice) {
 			practisemodePanel.gameObject.SetActive (true);
@@ -381,7 +381,7 @@ public class BowlerFunctionality : MonoBehaviour {
                            test_RemainingBalls = 6;
                            test_RemainingTarget = PlayerPrefs.GetInt("TargetRun", 0);
 
-                           m_obat.test_StatsRemaining.text = ("Need " + (test_RemainingTarget + 1).ToString() + " runs in " + test_RemainingBalls.ToString() + " balls");
+                           m_oBat.test_StatsRemaining.text = ("Need " + (test_RemainingTarget + 1).ToString() + " runs in " + test_RemainingBalls.ToString() + " balls");
 
                            testTargetPopup.SetActive(true);
                        }
@@ -505,7 +505,7 @@ public class BowlerFunctionality : MonoBehaviour {
 		if (GameConstants.gameModeID == GameModeName.MultiPlayer) {
 			m_MPController.clearBallData();
 			m_MPController.ballData.bd_bowlerType=GameConstants.typeOfBowler;
-			m_MPController.ballData.bd_total=m_obat.TotalRunScored;
+			m_MPController.ballData.bd_total=m_oBat.TotalRunScored;
 			if (!GameConstants.isTestMatch) {
 				MoveBowlerEndMatch ();
 			} 
@@ -523,7 +523,7 @@ public class BowlerFunctionality : MonoBehaviour {
 				foreach (Transform temp in runTextP) {
 					temp.GetComponent<UISprite> ().spriteName = "BallScoreBG";
 				}
-				foreach (UILabel i in m_obat.runtxtP) {
+				foreach (UILabel i in m_oBat.runtxtP) {
 					i.text = "0";
 				}
 				ballCount = 0;
@@ -586,7 +586,7 @@ public class BowlerFunctionality : MonoBehaviour {
 
 			// The chase is checked before bowling the next ball. LoadLevel only switches scenes
 			// after the current frame, so the rest of this branch still runs.
-			if (GameConstants.InningNo == 2 && m_obat.TotalRunScored >= PlayerPrefs.GetInt ("TargetRun", 0)) {
+			if (GameConstants.InningNo == 2 && m_oBat.TotalRunScored >= PlayerPrefs.GetInt ("TargetRun", 0)) {
 				GameConstants.matchStatus = "normal";
 				PlayerXPCounter.MatchWin(GameConstants.MyXPLevel,GameConstants.MyXPPoints);
 				GameConstants.winnerName = GameConstants.myName;
@@ -641,10 +641,10 @@ public class BowlerFunctionality : MonoBehaviour {
 				} else {
 					interFacepanel2.gameObject.SetActive (true);
 				}
-				scoreH.text = m_obat.TotalRunScored.ToString ();
-				GameServicesHelper.sendTextMessage ("GameInterval,"+m_obat.TotalRunScored.ToString ());
+				scoreH.text = m_oBat.TotalRunScored.ToString ();
+				GameServicesHelper.sendTextMessage ("GameInterval,"+m_oBat.TotalRunScored.ToString ());
 				GameObject.Find ("scriptObject2").GetComponent<changeHost> ().StartAfterInterval ();
-			} else if (GameConstants.InningNo == 2 && m_obat.TotalRunScored == PlayerPrefs.GetInt ("TargetRun", 0) - 1) {
+			} else if (GameConstants.InningNo == 2 && m_oBat.TotalRunScored == PlayerPrefs.GetInt ("TargetRun", 0) - 1) {
 				//Player Declared draw
 				//Draw
 				GameCurrency.MatchDraw(GameConstants.roomBet);
@@ -652,7 +652,7 @@ public class BowlerFunctionality : MonoBehaviour {
 				GameServicesHelper.sendTextMessage ("Draw,"+GameConstants.myName);
 				Debug.Log("gameOver 2");
 				Application.LoadLevel ("GameOver");
-			} else if (GameConstants.InningNo == 2 && m_obat.TotalRunScored >= PlayerPrefs.GetInt ("TargetRun", 0)) {
+			} else if (GameConstants.InningNo == 2 && m_oBat.TotalRunScored >= PlayerPrefs.GetInt ("TargetRun", 0)) {
 				GameConstants.matchStatus = "normal";
 				PlayerXPCounter.MatchWin(GameConstants.MyXPLevel,GameConstants.MyXPPoints);
 				GameConstants.winnerName = GameConstants.myName;
@@ -685,7 +685,7 @@ public class BowlerFunctionality : MonoBehaviour {
 
                 // In the fourth innings TargetRun holds the combined deficit, so passing it by one
                 // run wins.
-                if (GameConstants.InningNo == 4 && m_obat.TotalRunScored >= PlayerPrefs.GetInt("TargetRun", 0) + 1)
+                if (GameConstants.InningNo == 4 && m_oBat.TotalRunScored >= PlayerPrefs.GetInt("TargetRun", 0) + 1)
                 {
                     GameConstants.matchStatus = "normal";
                     PlayerXPCounter.MatchWin(GameConstants.MyXPLevel, GameConstants.MyXPPoints);
@@ -741,17 +741,17 @@ public class BowlerFunctionality : MonoBehaviour {
                         test_Inn01_Interface01.gameObject.SetActive(true);
                         // First-innings total starts the lead. For example, 40 runs gives a
                         // testLead of 40.
-                        GameConstants.testP1_Inn01_Score = m_obat.TotalRunScored;
+                        GameConstants.testP1_Inn01_Score = m_oBat.TotalRunScored;
                     }
                     else
                     {
                         test_Inn01_Interface02.gameObject.SetActive(true);
-                        GameConstants.testP2_Inn01_Score = m_obat.TotalRunScored;
+                        GameConstants.testP2_Inn01_Score = m_oBat.TotalRunScored;
                     }
-                    scoreH.text = m_obat.TotalRunScored.ToString();
-                    GameConstants.testLead = m_obat.TotalRunScored;
+                    scoreH.text = m_oBat.TotalRunScored.ToString();
+                    GameConstants.testLead = m_oBat.TotalRunScored;
                     Debug.Log("Started Test Interface Popups TestLead: " + GameConstants.testLead);
-                    GameServicesHelper.sendTextMessage("GameInterval," + m_obat.TotalRunScored.ToString());
+                    GameServicesHelper.sendTextMessage("GameInterval," + m_oBat.TotalRunScored.ToString());
                     GameObject.Find("scriptObject2").GetComponent<changeHost>().StartAfterInterval();
                 }
                 else if (GameConstants.gameModeID == GameModeName.MultiPlayer && GameConstants.InningNo == 2)
@@ -759,26 +759,26 @@ public class BowlerFunctionality : MonoBehaviour {
                     if (GameConstants.MyPlayerID == PlayerPrefs.GetString("host"))
                     {
                         test_Inn02_Start02.gameObject.SetActive(true);
-                        GameConstants.testP1_Inn01_Score = m_obat.TotalRunScored;
+                        GameConstants.testP1_Inn01_Score = m_oBat.TotalRunScored;
                     }
                     else
                     {
                         test_Inn02_Start01.gameObject.SetActive(true);
-                        GameConstants.testP2_Inn01_Score = m_obat.TotalRunScored;
+                        GameConstants.testP2_Inn01_Score = m_oBat.TotalRunScored;
                     }
-                    scoreH.text = m_obat.TotalRunScored.ToString();
+                    scoreH.text = m_oBat.TotalRunScored.ToString();
 
                     //if host has lead
-                    if (m_obat.TotalRunScored < GameConstants.testLead)
+                    if (m_oBat.TotalRunScored < GameConstants.testLead)
                     {
-                        Debug.Log("<TestLeadOLD: " + GameConstants.testLead + " Botruns: " + m_obat.TotalRunScored);
-                        GameConstants.testLead -= m_obat.TotalRunScored;
+                        Debug.Log("<TestLeadOLD: " + GameConstants.testLead + " Botruns: " + m_oBat.TotalRunScored);
+                        GameConstants.testLead -= m_oBat.TotalRunScored;
                         Debug.Log("TestLeadNew: " + GameConstants.testLead);
                     }
-                    else if (m_obat.TotalRunScored> GameConstants.testLead)
+                    else if (m_oBat.TotalRunScored> GameConstants.testLead)
                     {
-                        Debug.Log(">TestLeadOLD: " + GameConstants.testLead + " Botruns: " + m_obat.TotalRunScored);
-                        GameConstants.testLead -= m_obat.TotalRunScored;
+                        Debug.Log(">TestLeadOLD: " + GameConstants.testLead + " Botruns: " + m_oBat.TotalRunScored);
+                        GameConstants.testLead -= m_oBat.TotalRunScored;
                         Debug.Log("TestLeadNew: " + GameConstants.testLead);
                     }
                     else
@@ -786,7 +786,7 @@ public class BowlerFunctionality : MonoBehaviour {
                     Debug.Log("Started Test Start Popups TestLead: " + GameConstants.testLead);
                     
                         
-                        GameServicesHelper.sendTextMessage("GameInterval," + m_obat.TotalRunScored.ToString());
+                        GameServicesHelper.sendTextMessage("GameInterval," + m_oBat.TotalRunScored.ToString());
                         GameObject.Find("scriptObject2").GetComponent<changeHost>().StartAfterInterval();
 
                 }
@@ -795,19 +795,19 @@ public class BowlerFunctionality : MonoBehaviour {
                     if (GameConstants.MyPlayerID == PlayerPrefs.GetString("host"))
                     {
                         test_Inn02_Interface01.gameObject.SetActive(true);
-                        GameConstants.testP1_Inn02_Score = m_obat.TotalRunScored;
+                        GameConstants.testP1_Inn02_Score = m_oBat.TotalRunScored;
                     }
                     else
                     {
                         test_Inn02_Interface02.gameObject.SetActive(true);
-                        GameConstants.testP2_Inn02_Score = m_obat.TotalRunScored;
+                        GameConstants.testP2_Inn02_Score = m_oBat.TotalRunScored;
                     }
 
-                    scoreH.text = m_obat.TotalRunScored.ToString();
+                    scoreH.text = m_oBat.TotalRunScored.ToString();
                     // Third-innings total plus the lead. For example, 30 + (-15) = 15. A negative
                     // result means the side is still behind after both innings, which ends the
                     // match as a loss.
-                    int score = m_obat.TotalRunScored + GameConstants.testLead;
+                    int score = m_oBat.TotalRunScored + GameConstants.testLead;
                     Debug.Log("Started Test Interface Popups Final Runs: " + score);
                     if (score < 0)
                     {
@@ -828,7 +828,7 @@ public class BowlerFunctionality : MonoBehaviour {
                         GameObject.Find("scriptObject2").GetComponent<changeHost>().StartAfterInterval();
                     }
                 }   
-                else if (GameConstants.InningNo == 4 && m_obat.TotalRunScored == PlayerPrefs.GetInt("TargetRun", 0))
+                else if (GameConstants.InningNo == 4 && m_oBat.TotalRunScored == PlayerPrefs.GetInt("TargetRun", 0))
                 {
 
                     //Player Declared draw
@@ -839,7 +839,7 @@ public class BowlerFunctionality : MonoBehaviour {
                     Debug.Log("gameOver 2");
                     Application.LoadLevel("GameOver");
                 }
-                else if (GameConstants.InningNo == 4 && m_obat.TotalRunScored >= PlayerPrefs.GetInt("TargetRun", 0) + 1)
+                else if (GameConstants.InningNo == 4 && m_oBat.TotalRunScored >= PlayerPrefs.GetInt("TargetRun", 0) + 1)
                 {
                     GameConstants.matchStatus = "normal";
                     PlayerXPCounter.MatchWin(GameConstants.MyXPLevel, GameConstants.MyXPPoints);
@@ -1242,12 +1242,12 @@ public class BowlerFunctionality : MonoBehaviour {
 			if (GameConstants.MyPlayerID == PlayerPrefs.GetString ("host")) {
 				// Remaining runs = target + 1 - total, shown as 0 once the target is passed. For
 				// example, with a target of 20 and 23 scored, this is -2, which is shown as 0.
-				int scoreTemp = test_RemainingTarget + 1 - m_obat.TotalRunScored;
+				int scoreTemp = test_RemainingTarget + 1 - m_oBat.TotalRunScored;
 				if (scoreTemp < 0) {
-					m_obat.test_StatsRemaining.text = ("Need " + 0 + " runs in " + (6-PlayerPrefs.GetInt("ballNum",0)).ToString () + " balls");
+					m_oBat.test_StatsRemaining.text = ("Need " + 0 + " runs in " + (6-PlayerPrefs.GetInt("ballNum",0)).ToString () + " balls");
 				} else {
 				
-					m_obat.test_StatsRemaining.text = ("Need " + scoreTemp.ToString () + " runs in " + (6-PlayerPrefs.GetInt("ballNum",0)).ToString () + " balls");
+					m_oBat.test_StatsRemaining.text = ("Need " + scoreTemp.ToString () + " runs in " + (6-PlayerPrefs.GetInt("ballNum",0)).ToString () + " balls");
 				}
 				// Only the host sends the ball data, after the result of the ball is known.
 				m_MPController.sendBallData();
@@ -1285,7 +1285,7 @@ public class BowlerFunctionality : MonoBehaviour {
 	public IEnumerator PutRunForClient(int x,int y){
 		yield return new WaitForSeconds (3.5f);
 		runTextM[x-1].GetComponent<UISprite> ().spriteName = "BallScore";
-		int scoreTemp = test_RemainingTarget + 1 - m_obat.TotalRunScored;
+		int scoreTemp = test_RemainingTarget + 1 - m_oBat.TotalRunScored;
 		Debug.Log("CLIENT RUN : Bowler Put Run For Client  "+ballCount+","+scoreTemp);
 		if (y % 6 == 0) {
 			overTxtM.text = (y / 6).ToString ();
@@ -1296,7 +1296,7 @@ public class BowlerFunctionality : MonoBehaviour {
 		if (scoreTemp < 0) {
 			scoreTemp = 0;
 		}
-		m_obat.test_StatsRemaining.text = ("Need " + scoreTemp.ToString () + " runs in " + (6-x).ToString () + " balls");
+		m_oBat.test_StatsRemaining.text = ("Need " + scoreTemp.ToString () + " runs in " + (6-x).ToString () + " balls");
 		
 	
 	}
@@ -1608,13 +1608,13 @@ public class BowlerFunctionality : MonoBehaviour {
 	/// </summary>
 	void  bowlerKeeperFirst(){
 		if (randomColorPra != PlayerColors.colorCode) {
-			m_cO.OppUniform(randomColorPra);
+			m_oColors.OppUniform(randomColorPra);
 			keeperJersey.color = Color.white;
 			keeperStripes.color = new Color (.15f, 0.4f, 0.66f);
 			bowJer.color = Color.white;
 			bowStr.color = new Color (.15f, 0.4f, 0.66f);
 		} else {
-			if(randomColorPra<17){m_cO.OppUniform(randomColorPra-1);}
+			if(randomColorPra<17){m_oColors.OppUniform(randomColorPra-1);}
 			keeperJersey.color = Color.white;
 			keeperStripes.color = new Color (.15f, 0.4f, 0.66f);
 			bowJer.color = Color.white;
@@ -1637,8 +1637,8 @@ public class BowlerFunctionality : MonoBehaviour {
 		else if (pauseStatus && GameConstants.gameModeID==GameModeName.Practice){
 			//when practice mode pause
 			if(pauseStatus){
-				m_obat.PracticePause();
-			} else if(!m_obat.PractiseWarning.gameObject.activeSelf){
+				m_oBat.PracticePause();
+			} else if(!m_oBat.PractiseWarning.gameObject.activeSelf){
 				Time.timeScale=0.9f;
 			}
 		}

@@ -10,7 +10,7 @@ public class MultiplayerSetting: MonoBehaviour {
 	private BowlerFunctionality m_oBall;
 	private cleanBowled m_oStump;
 	private CheckCollsionBall m_oColBall;
-	private changeHost m_oc;
+	private changeHost m_oChangeHost;
 	float cTimeOutLimit = 20f;
 	float lastMessageTS;
 	int ballNumber;	//For the client to count of deliveries
@@ -23,7 +23,7 @@ public class MultiplayerSetting: MonoBehaviour {
 		m_oBall = GameObject.Find("Bowler").GetComponent<BowlerFunctionality>();
 		m_oStump = GameObject.Find("Stump_strike").GetComponent<cleanBowled>();
 		m_oColBall = GameObject.Find("BatCollider").GetComponent<CheckCollsionBall>();
-		m_oc = GameObject.Find ("scriptObject2").GetComponent<changeHost>();
+		m_oChangeHost = GameObject.Find ("scriptObject2").GetComponent<changeHost>();
 
 		InvokeRepeating("sendheartbeat", 10f, 10f);
 		lastMessageTS = Time.time;
@@ -323,7 +323,7 @@ public class MultiplayerSetting: MonoBehaviour {
 		
 		ballNumber = 0;
 		m_oBall.intervalAtClient(x);
-		m_oc.StartAfterInterval();
+		m_oChangeHost.StartAfterInterval();
 	}
 	
 	

@@ -10,8 +10,8 @@ public class SettingsScreen : MonoBehaviour
 	public UISprite 		soundSprite;
 	public UILabel			soundLabel;
 
-	GameOverManager 		m_ogameo;
-	MainMenuManager 		m_ogamem;
+	GameOverManager 		m_oGameOver;
+	MainMenuManager 		m_oMainMenu;
 
     public UILabel      coins;
 	public GameObject       NoNetworkPopup;
@@ -21,11 +21,11 @@ public class SettingsScreen : MonoBehaviour
 	{
 		if (Application.loadedLevelName == "GameOver")
 		{
-			m_ogameo = GameObject.Find("Main Camera").GetComponent<GameOverManager>();
+			m_oGameOver = GameObject.Find("Main Camera").GetComponent<GameOverManager>();
 		}
 		else
 		{
-			m_ogamem = GameObject.Find("Main Camera").GetComponent<MainMenuManager>();
+			m_oMainMenu = GameObject.Find("Main Camera").GetComponent<MainMenuManager>();
 		}
 
 		if (!GameConstants.soundsEnabled)
@@ -155,12 +155,12 @@ public class SettingsScreen : MonoBehaviour
 	{
 		if (Application.loadedLevelName == "GameOver")
 		{
-			// m_ogameo is set only when Awake ran in the GameOver scene.
-			m_ogameo.Shop();
+			// m_oGameOver is set only when Awake ran in the GameOver scene.
+			m_oGameOver.Shop();
 		}
 		else
 		{
-			m_ogamem.Shop();
+			m_oMainMenu.Shop();
 		}
 	}
 

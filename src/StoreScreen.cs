@@ -9,11 +9,11 @@ public class StoreScreen : MonoBehaviour
 	public List<UILabel> dynamicPrices=new List<UILabel>();//0- 10000Coins; 1- 30000Coins; 2 - 50000Coins; 3 -RM; 4-5Spins; 5-12Spins; 6-30Spins
 	
 	//Multiplayer
-	private GameOverManager m_ogameo;
-	private MainMenuManager m_ogamem;
+	private GameOverManager m_oGameOver;
+	private MainMenuManager m_oMainMenu;
 
 	//World vs. World
-	private PlayerConnection m_op;
+	private PlayerConnection m_oConnection;
 
 	public UILabel spinNotifLabel;
 	public GameObject coinNotif;	
@@ -25,13 +25,13 @@ public class StoreScreen : MonoBehaviour
 		//For positioning the store inside either in game over scene or main menu scene
 		if (Application.loadedLevelName == "GameOver") 
 		{
-			m_ogameo = GameObject.Find("Main Camera").GetComponent<GameOverManager>();
+			m_oGameOver = GameObject.Find("Main Camera").GetComponent<GameOverManager>();
 		}
 		else
 		{
-			m_ogamem = GameObject.Find("Main Camera").GetComponent<MainMenuManager>();
-			m_op = GameObject.Find("Main Camera").GetComponent<PlayerConnection>();
-			m_op.notEnoughCoin.SetActive(false);
+			m_oMainMenu = GameObject.Find("Main Camera").GetComponent<MainMenuManager>();
+			m_oConnection = GameObject.Find("Main Camera").GetComponent<PlayerConnection>();
+			m_oConnection.notEnoughCoin.SetActive(false);
 		}
 		//Once the products are obtained from Google Play, this flag is enabled
 		if(!StoreHelper.isProductListFetched)
@@ -339,11 +339,11 @@ public class StoreScreen : MonoBehaviour
 	{
 		if (Application.loadedLevelName == "GameOver") 
 		{
-			m_ogameo.Settings();
+			m_oGameOver.Settings();
 		}
 		else
 		{
-			m_ogamem.Settings();
+			m_oMainMenu.Settings();
 		}
 		       
 	}

@@ -66,8 +66,8 @@ public class batsmanForBot:MonoBehaviour{
     }
 
 	public ShotDirection shotDir;
-	int[] temparr;
-	int tempInt;
+	int[] shotChoices;
+	int shotIndex;
 	void Start(){		
 		FlurryHelper.logEvent("Start Multiplayer Mode");
 		
@@ -154,10 +154,10 @@ public class batsmanForBot:MonoBehaviour{
 					if (GameConstants.InningNo == 1 || GameConstants.InningNo == 3) {
 						
 						PlayShot (shotDir);  //  Player
-						// PlayShot has just refilled temparr and tempInt, so this must come after
+						// PlayShot has just refilled shotChoices and shotIndex, so this must come after
 						// it. Read before the call, it would pick from the previous delivery's
 						// shot list.
-						shotNum = temparr [tempInt];
+						shotNum = shotChoices [shotIndex];
 						
 					}
 				}
@@ -219,19 +219,19 @@ public class batsmanForBot:MonoBehaviour{
 		bowlerForBot.ballThrow=false;
 		isNorunBug=true;   //isNoRunBug
 		if(dir==ShotDirection.Left){
-			temparr=new int[FastShotSelection_Left(bowlerForBot.ballId).Length];
-			temparr=FastShotSelection_Left(bowlerForBot.ballId);
+			shotChoices=new int[FastShotSelection_Left(bowlerForBot.ballId).Length];
+			shotChoices=FastShotSelection_Left(bowlerForBot.ballId);
 		}
 		else if(dir==ShotDirection.Right){
-			temparr=new int[FastShotSelection_Right(bowlerForBot.ballId).Length];
-			temparr=FastShotSelection_Right(bowlerForBot.ballId);
+			shotChoices=new int[FastShotSelection_Right(bowlerForBot.ballId).Length];
+			shotChoices=FastShotSelection_Right(bowlerForBot.ballId);
 		}
 		// The int overload of Random.Range excludes the upper bound, so the index is 0 to
 		// Length-1. A two-entry list such as {10,6} gives each shot an even chance.
-		tempInt = UnityEngine.Random.Range(0,temparr.Length);
+		shotIndex = UnityEngine.Random.Range(0,shotChoices.Length);
 		// The same shot number is later read back through shotNum in DisplayRun, so the animation
 		// and the runs scored match.
-		StartCoroutine(ChangeShot (temparr[tempInt]));				
+		StartCoroutine(ChangeShot (shotChoices[shotIndex]));				
 	}
 	
     public IEnumerator ChangeShot(int num){
@@ -1366,17 +1366,17 @@ public class batsmanForBot:MonoBehaviour{
     public void DisplayRun(){
 		Debug.Log ("Display run");
 		
-		int temp1;
+		int runs;
 		if(BotFunctionality.isBotOn)
 		{
-			temp1 = GiveRun(BotFunctionality.botShotNo);
+			runs = GiveRun(BotFunctionality.botShotNo);
 		}
 		else
 		{
-			temp1 = GiveRun(shotNum);
+			runs = GiveRun(shotNum);
 		}
 		
-        if (temp1 == 1 )
+        if (runs == 1 )
         {			
 			runOnball=1;
             // Sprite slots follow run values 1..4, but a six uses slot 5. No shot produces 5 runs,
@@ -1384,19 +1384,19 @@ public class batsmanForBot:MonoBehaviour{
             runBoard.sprite=sprites[1];				
                      TotalRunScored=TotalRunScored+1;           
         }
-        if (temp1 == 2)
+        if (runs == 2)
         {
 			runOnball=2;
             runBoard.sprite=sprites[2];				
                      TotalRunScored=TotalRunScored+2;        
         }
-        if (temp1 == 3)
+        if (runs == 3)
         {	
 			runOnball=3;
             runBoard.sprite=sprites[3];				
                    TotalRunScored=TotalRunScored+3;       
         }
-        if (temp1 == 4)
+        if (runs == 4)
         {	
 			runOnball=4;
             runBoard.sprite=sprites[4];			
@@ -1405,7 +1405,7 @@ public class batsmanForBot:MonoBehaviour{
 			// board.
 			StartCoroutine(UmpireAction(3));
         }
-        if (temp1 == 6)
+        if (runs == 6)
         {
 			runOnball=6;
             runBoard.sprite=sprites[5];		
@@ -1414,7 +1414,7 @@ public class batsmanForBot:MonoBehaviour{
         }		
         // A dot ball leaves runBoard.sprite at its previous value. ShowRun keeps the board hidden
         // when runOnball is 0, so the stale sprite is not shown.
-        if (temp1 == 0)
+        if (runs == 0)
         {	
 			runOnball=0;
 
