@@ -27,7 +27,6 @@ public class BigMatchBowler : MonoBehaviour
 	public static int ballID;
 	public GameObject ball;
 	public GameObject ballShadow;
-	int tempBall;
 	
 	public GameObject keeperParent;
 	public GameObject[] currBall;
@@ -81,7 +80,6 @@ public class BigMatchBowler : MonoBehaviour
 	public SpriteRenderer[] bowlerStripes;
 	
 	public PlayerColors playerCols;
-	int randomColor;
 	//**************Tutorial ***************
 	public GameObject tapToBat;
 	
@@ -215,19 +213,15 @@ public class BigMatchBowler : MonoBehaviour
 			// cases that SetMarkerPos handles for each type.
 			if (PlayerPrefs.GetInt ("TypeOfBowler", 0) == 1) {
 				ballID = Random.Range (1, 13);
-				tempBall = ballID;
 				
 			} else if (PlayerPrefs.GetInt ("TypeOfBowler", 0) == 4) {
 				
 				ballID = Random.Range (1, 13);
-				tempBall = ballID;
 			} else if (PlayerPrefs.GetInt ("TypeOfBowler", 0) == 3) {
 				
 				ballID = Random.Range (1, 9);
-				tempBall = ballID;
 			} else if (PlayerPrefs.GetInt ("TypeOfBowler", 0) == 2) {
 				ballID = Random.Range (1, 7);
-				tempBall = ballID;
 			}
 			StartCoroutine (ChangeBall (ballID));
 

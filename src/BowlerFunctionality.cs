@@ -22,7 +22,6 @@ public class BowlerFunctionality : MonoBehaviour {
 	public static int ballId;
 	public GameObject ball;
 	public GameObject ballShadow;
-	int tempball;
 	public GameObject keeperParent;
 	public GameObject[] currBall;
 	public GameObject[] currShadow;
@@ -538,20 +537,16 @@ public class BowlerFunctionality : MonoBehaviour {
 				// for type 3, 1 to 6 for type 2. The ids must stay within the cases that
 				// setMarkerPosition handles for that type.
 				ballId = UnityEngine.Random.Range (1, 13);
-				tempball = ballId;
 			}
 			if (PlayerPrefs.GetInt ("TypeOfBowler", 0) == 4) {
 				ballId = UnityEngine.Random.Range (1, 13);
-				tempball = ballId;
 			}
 
 			if (PlayerPrefs.GetInt ("TypeOfBowler", 0) == 3) {
 				ballId = UnityEngine.Random.Range (1, 9);
-				tempball = ballId;
 			}
 			if (PlayerPrefs.GetInt ("TypeOfBowler", 0) == 2) {
 				ballId = UnityEngine.Random.Range (1, 7);
-				tempball = ballId;
 			}
 			StartCoroutine (ChangeBall (ballId));
 			setMarkerPosition (ballId);
@@ -600,19 +595,15 @@ public class BowlerFunctionality : MonoBehaviour {
 			if (PlayerPrefs.GetInt ("TypeOfBowler", 0) == 1)
 			{
 				ballId = UnityEngine.Random.Range (1, 13);
-				tempball = ballId;
 			}
 			if (PlayerPrefs.GetInt ("TypeOfBowler", 0) == 4) {
 				ballId = UnityEngine.Random.Range (1, 13);
-				tempball = ballId;
 			}
 			if (PlayerPrefs.GetInt ("TypeOfBowler", 0) == 3) {
 				ballId = UnityEngine.Random.Range (1, 9);
-				tempball = ballId;
 			}
 			if (PlayerPrefs.GetInt ("TypeOfBowler", 0) == 2) {
 				ballId = UnityEngine.Random.Range (1, 7);
-				tempball = ballId;
 			}
 			
 			// Ball number is sent 1-based: before the increment, ballCount is the count of balls
@@ -700,22 +691,18 @@ public class BowlerFunctionality : MonoBehaviour {
                 if (PlayerPrefs.GetInt("TypeOfBowler", 0) == 1)
                 {
                     ballId = UnityEngine.Random.Range(1, 13);
-                    tempball = ballId;
                 }
                 if (PlayerPrefs.GetInt("TypeOfBowler", 0) == 4)
                 {
                     ballId = UnityEngine.Random.Range(1, 13);
-                    tempball = ballId;
                 }
                 if (PlayerPrefs.GetInt("TypeOfBowler", 0) == 3)
                 {
                     ballId = UnityEngine.Random.Range(1, 9);
-                    tempball = ballId;
                 }
                 if (PlayerPrefs.GetInt("TypeOfBowler", 0) == 2)
                 {
                     ballId = UnityEngine.Random.Range(1, 7);
-                    tempball = ballId;
                 }
 
                 m_MPController.ballData.bd_ballType = ballId;

@@ -13,7 +13,6 @@ public class CheckCollsionBall : MonoBehaviour {
 	public GameObject[] currballShadow;
 
 
-	   private Vector3 newBallPre;
 	   private BowlerFunctionality	 m_oBall;
 	   private BigMatchBowler     m_oBallBigMatch;
 	   private BatsManFunctionality m_oBat;

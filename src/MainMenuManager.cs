@@ -30,7 +30,6 @@ public class MainMenuManager : MonoBehaviour
 
 	public static int isRedirect=0;
 
-	private Texture2D tex;
 	public UILabel myPlayerName;
 	public UILabel oppPlayerName;
 	public UILabel myCoin;
@@ -69,7 +68,6 @@ public class MainMenuManager : MonoBehaviour
 	public UIScrollBar roomScrollBar;
 	public SendEmailData sendEmail;
 
-	bool bScrollRoom = false;
 	string authLocation;
 
 	public Texture2D botImage;
@@ -676,7 +674,6 @@ public class MainMenuManager : MonoBehaviour
         PanelChallengeMatch.gameObject.SetActive(false);
         PanelBigMatches.gameObject.SetActive(false);
 
-		bScrollRoom = true;
 		// A backID of 21 makes the back button go to ChallengeRoomsBack.
 		GameConstants.backID = 21;
 	}

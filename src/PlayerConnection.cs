@@ -341,7 +341,6 @@ public class PlayerConnection : MonoBehaviour
 			Hashtable reqData = (Hashtable) MiniJSONModified.jsonDecode(req.text);
 			Hashtable result = reqData["result"] as Hashtable;
 			Hashtable extras = result["extras"] as Hashtable;
-			bool newFreq = false;
 			
 			
 			Debug.Log("BotDifficulty: " + extras["aus_diff"].ToString());

@@ -8,7 +8,6 @@ using Prime31;
 /// </summary>
 public class SendEmailData : MonoBehaviour
 {
-    string myEmail;
     // Use this for initialization
     void Start()
     {

@@ -219,11 +219,9 @@ public class batsmanForBot:MonoBehaviour{
 		bowlerForBot.ballThrow=false;
 		isNorunBug=true;   //isNoRunBug
 		if(dir==ShotDirection.Left){
-			shotChoices=new int[FastShotSelection_Left(bowlerForBot.ballId).Length];
 			shotChoices=FastShotSelection_Left(bowlerForBot.ballId);
 		}
 		else if(dir==ShotDirection.Right){
-			shotChoices=new int[FastShotSelection_Right(bowlerForBot.ballId).Length];
 			shotChoices=FastShotSelection_Right(bowlerForBot.ballId);
 		}
 		// The int overload of Random.Range excludes the upper bound, so the index is 0 to
