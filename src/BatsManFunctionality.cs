@@ -20,7 +20,6 @@ public class BatsManFunctionality : MonoBehaviour
     private int[] batShot;
     public int tempNo;
 
-    private int ballNoatBat;
 
     /// <summary>
     /// Static and never written in this file.
@@ -467,7 +466,6 @@ public class BatsManFunctionality : MonoBehaviour
     private int[] FastShotSelection_Right(int ballnumber)
     {
         // Stored here but not read in this file.
-        ballNoatBat = ballnumber;
         Debug.Log("BallTime: " + BallTime.GetBallTime());
 
         switch (ballnumber)
@@ -804,7 +802,6 @@ public class BatsManFunctionality : MonoBehaviour
     /// </summary>
     private int[] FastShotSelection_Left(int ballnumber)
     {
-        ballNoatBat = ballnumber;
         Debug.Log("BallTime: " + BallTime.GetBallTime());
         switch (ballnumber)
         {
@@ -1464,40 +1461,40 @@ public class BatsManFunctionality : MonoBehaviour
         // Only values 0, 1, 2, 3, 4 and 6 are handled below. Any other value is still scored 0 and
         // leaves the board sprite and runOnball from the previous ball. sprites[5] is the six, so
         // the array needs at least six entries.
-        int Run = GiveRun(shotNum);
-        if (Run == 1)
+        int runs = GiveRun(shotNum);
+        if (runs == 1)
         {
             runOnball = 1;
             runBoard.sprite = sprites[1];
             TotalRunScored = TotalRunScored + 1;
         }
-        if (Run == 2)
+        if (runs == 2)
         {
             runOnball = 2;
             runBoard.sprite = sprites[2];
             TotalRunScored = TotalRunScored + 2;
         }
-        if (Run == 3)
+        if (runs == 3)
         {
             runOnball = 3;
             runBoard.sprite = sprites[3];
             TotalRunScored = TotalRunScored + 3;
         }
-        if (Run == 4)
+        if (runs == 4)
         {
             runOnball = 4;
             runBoard.sprite = sprites[4];
             TotalRunScored = TotalRunScored + 4;
             StartCoroutine(UmpireAction(3));
         }
-        if (Run == 6)
+        if (runs == 6)
         {
             runOnball = 6;
             runBoard.sprite = sprites[5];
             TotalRunScored = TotalRunScored + 6;
             StartCoroutine(UmpireAction(2));
         }
-        if (Run == 0)
+        if (runs == 0)
         {
             runOnball = 0;
         }
@@ -1555,7 +1552,7 @@ public class BatsManFunctionality : MonoBehaviour
         //MP run
         if (GameConstants.gameModeID == GameModeName.MultiPlayer)
         {
-            m_MPController.ballData.bd_runs = Run;
+            m_MPController.ballData.bd_runs = runs;
             m_MPController.ballData.bd_total = TotalRunScored;
         }
     }

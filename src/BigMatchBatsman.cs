@@ -12,7 +12,6 @@ public class BigMatchBatsman : MonoBehaviour {
 	public static int shotNum;
 	public int[] batShot;
 	public int tempNo;
-	int ballNoAtBat;
 	public static float timing;
 	public int runCount;
 	public Sprite[] sprites;
@@ -231,7 +230,6 @@ public class BigMatchBatsman : MonoBehaviour {
 	/// </summary>
 	int[] FastShotSelection_Right(int ballnumber)
 	{
-		ballNoAtBat = ballnumber;
 		Debug.Log("BallTime: " + BallTime.GetBallTime());
 		switch(ballnumber)
 		{
@@ -501,7 +499,6 @@ public class BigMatchBatsman : MonoBehaviour {
 	/// </summary>
 	int[] FastShotSelection_Left(int ballnumber)
 	{
-		ballNoAtBat = ballnumber;
 		Debug.Log("BallTime: " + BallTime.GetBallTime());
 		switch(ballnumber)
 		{

@@ -45,7 +45,6 @@ public class MainMenuManager : MonoBehaviour
 	public GameObject NonetworkPopUp;
 	public GameObject updateGPGSPopup;
 	public GameObject AuthenticationPopup;
-	private PlayerConnection m_oConnection;
 	public GameObject anim1;
 	public GameObject anim2;
 	public GameObject mycoinObj;
@@ -183,7 +182,6 @@ public class MainMenuManager : MonoBehaviour
 
 		NonetworkPopUp.SetActive(false);
 		updateGPGSPopup.SetActive(false);
-		m_oConnection = gameObject.GetComponent<PlayerConnection> ();
 
 		showBowlerReadyStrip.gameObject.SetActive(false);
 		// The static flag limits banner creation to once per app run, and only when RemoveAds is

@@ -12,7 +12,6 @@ public class PlayerConnection : MonoBehaviour
 	private float startTimer = 0f;
 	public static bool isbotENable;
 	private bool isingame;
-	private string _lastReceivedMessage = string.Empty;
 	private string oppString;
 	public GameObject notEnoughCoin;
 	public static bool notEnoughC;

@@ -9,7 +9,6 @@ public class YoyoImageCache : MonoBehaviour
 	public static string campaign;
 	public static int yoyoCounter;
 	private string url=GameConstants.Inters_Freq_Link;
-	string oldURL;
 
 	void Awake(){
 		// Survives scene changes so OnLevelWasLoaded keeps firing.
@@ -23,7 +22,6 @@ public class YoyoImageCache : MonoBehaviour
 		WWW req = new WWW (url);
 		yield return req;
 		if (req.error == null) {
-			oldURL = campaign;
 			Hashtable reqData = (Hashtable)MiniJSONModified.jsonDecode(req.text);
 			var result = reqData["result"] as Hashtable;
 			var str = result["ingame_promo"] as Hashtable;
@@ -47,7 +45,6 @@ public class YoyoImageCache : MonoBehaviour
 			WWW req = new WWW (url);
 			yield return req;
 			if (req.error == null) {
-				oldURL = campaign;
 				Hashtable reqData = (Hashtable)MiniJSONModified.jsonDecode (req.text);
 				var result = reqData ["result"] as Hashtable;
 				var str = result ["ingame_promo"] as Hashtable;

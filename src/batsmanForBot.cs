@@ -10,14 +10,12 @@ public class batsmanForBot:MonoBehaviour{
 	public static int shotNum;
     private int[] batShot;
     public int tempNo;
-	int ballNoatBat;
 	
 	public static float timing;
 	
 	public int runCount;
 	public Sprite[] sprites;
 	public SpriteRenderer runBoard;
-	bowlerForBot m_oBall;
 	
 	public int TotalRunScored;
 	
@@ -78,7 +76,6 @@ public class batsmanForBot:MonoBehaviour{
 
 		TotalRunScored = 0;
 		runBoard.gameObject.SetActive(false);
-		m_oBall = GameObject.Find("Bowler").GetComponent<bowlerForBot>();
 		
         botWarning.SetActive(false);
 		
@@ -260,7 +257,6 @@ public class batsmanForBot:MonoBehaviour{
 	}
 
 	int[] FastShotSelection_Right(int ballnumber){		
-		ballNoatBat = ballnumber;
 		Debug.Log ("BallTime: " + BallTime.GetBallTime ().ToString ());
 		// ballnumber is expected in 1..12. Any other value, or a TypeOfBowler with no branch for
 		// that ball, leaves batShot as it was from the previous call. Before any call, that value
@@ -441,7 +437,6 @@ public class batsmanForBot:MonoBehaviour{
 	}
 	
 	int[] FastShotSelection_Left(int ballnumber){
-		ballNoatBat = ballnumber;
 		Debug.Log ("BallTime: " + BallTime.GetBallTime ().ToString ());
 		// This mirrors FastShotSelection_Right for taps on the left half of the screen. It uses
 		// the same ball numbering and the same fallback of returning the previous batShot.
