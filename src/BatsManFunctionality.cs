@@ -431,10 +431,10 @@ public class BatsManFunctionality : MonoBehaviour
     /// Multiplayer guest path: the shot number comes from the host's ball data, and only the
     /// animation plays here.
     /// </summary>
-    public void HitShotForClient(int y)
+    public void HitShotForClient(int shotNo)
     {
-        Debug.Log("Change shot  " + y);
-        StartCoroutine(ChangeShot(y));
+        Debug.Log("Change shot  " + shotNo);
+        StartCoroutine(ChangeShot(shotNo));
     }
     #endregion
 
@@ -1559,51 +1559,52 @@ public class BatsManFunctionality : MonoBehaviour
     #endregion
     #region Cliend Run
     /// <summary>
-    /// Guest-side scoring. a is the runs on the ball, b is the host's reported total, which is what
-    /// gets shown, and c is the 1-based ball number. TotalRunScored is also updated locally, but
-    /// the labels use b. The run board is shown for 2 s even when no runs were scored.
+    /// Guest-side scoring. runs is the runs on the ball, total is the host's reported total, which
+    /// is what gets shown, and ballNo is the 1-based ball number. TotalRunScored is also updated
+    /// locally, but the labels use total. The run board is shown for 2 s even when no runs were
+    /// scored.
     /// </summary>
-    public void ClientRun(int a,int b,int c)
+    public void ClientRun(int runs,int total,int ballNo)
     {
-        Debug.Log("CLIENT RUN : in client run function  value of run   " + a + "," + b + "," + c);
-        if (a == 1)
+        Debug.Log("CLIENT RUN : in client run function  value of run   " + runs + "," + total + "," + ballNo);
+        if (runs == 1)
         {
             runBoard.gameObject.SetActive(true);
             runOnball = 1;
             runBoard.sprite = sprites[1];
         }
-        if (a == 2)
+        if (runs == 2)
         {
             runBoard.gameObject.SetActive(true);
             runOnball = 2;
             runBoard.sprite = sprites[2];
         }
-        if (a == 3)
+        if (runs == 3)
         {
             runBoard.gameObject.SetActive(true);
             runOnball = 3;
             runBoard.sprite = sprites[3];
         }
-        if (a == 4)
+        if (runs == 4)
         {
             runBoard.gameObject.SetActive(true);
             runOnball = 4;
             runBoard.sprite = sprites[4];
             StartCoroutine(UmpireAction(3));
         }
-        if (a == 6)
+        if (runs == 6)
         {
             runBoard.gameObject.SetActive(true);
             runOnball = 6;
             runBoard.sprite = sprites[5];
             StartCoroutine(UmpireAction(2));
         }
-        if (a == 0)
+        if (runs == 0)
         {
             Debug.Log("it zero on client");
             runOnball = 0;
         }
-        TotalRunScored = TotalRunScored + a;
+        TotalRunScored = TotalRunScored + runs;
         if (runOnball == 4 || runOnball == 6)
         {
             if (GameConstants.soundsEnabled == true)
@@ -1613,18 +1614,18 @@ public class BatsManFunctionality : MonoBehaviour
         }
         if (GameConstants.isTestMatch == false)
         {
-            scoreTextM.text = b.ToString();
+            scoreTextM.text = total.ToString();
         }
         else if(GameConstants.isTestMatch ==true)
         {
             if (GameConstants.InningNo <= 2)
             {
-                score_P2_Inn01.text = b.ToString();
+                score_P2_Inn01.text = total.ToString();
             }
             else
             {
-                score_P2_Inn02.text = b.ToString();
-                int n = (PlayerPrefs.GetInt("TargetRun", 0) + 1) - b;
+                score_P2_Inn02.text = total.ToString();
+                int n = (PlayerPrefs.GetInt("TargetRun", 0) + 1) - total;
                 if (n < 0)
                 {
                     test_StatsRemaining.text = "Need 0 runs in " + (6 - BowlerFunctionality.ballCount).ToString() + " balls";
@@ -1636,8 +1637,8 @@ public class BatsManFunctionality : MonoBehaviour
             }
         }
         
-        Debug.Log("CLIENT RUN : present array is "+runtxtM[c-1]);
-        runtxtM[c - 1].text = runOnball.ToString();
+        Debug.Log("CLIENT RUN : present array is "+runtxtM[ballNo-1]);
+        runtxtM[ballNo - 1].text = runOnball.ToString();
         Debug.Log("CLIENT RUN : Calling makefalse ");
         StartCoroutine(makeRunboardFalse());
     }

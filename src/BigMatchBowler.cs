@@ -455,11 +455,11 @@ public class BigMatchBowler : MonoBehaviour
 	/// branch pairs a keeper animation number with the delay before it plays. Cases and types
 	/// without a branch leave the marker active but do not move it.
 	/// </summary>
-	void SetMarkerPos (int x)
+	void SetMarkerPos (int deliveryId)
 	{
 		marker.gameObject.SetActive (true);	
 		
-		switch (x) {
+		switch (deliveryId) {
 		case 1:
 			if (PlayerPrefs.GetInt ("TypeOfBowler", 0) == 1) {
 				// keeperTym is set only in some branches. Other deliveries leave the value from
@@ -706,13 +706,13 @@ public class BigMatchBowler : MonoBehaviour
 	
 	/// <summary>
 	/// KeeperActionNum is published immediately, so other code can read the coming action during
-	/// the t-second wait.
+	/// the wait.
 	/// </summary>
-	IEnumerator delayKeeper (int e, float t)
+	IEnumerator delayKeeper (int action, float delay)
 	{
-		KeeperActionNum = e;
-		yield return new WaitForSeconds (t);
-		StartCoroutine (KeeperAction (e));
+		KeeperActionNum = action;
+		yield return new WaitForSeconds (delay);
+		StartCoroutine (KeeperAction (action));
 	}
 	
 	public IEnumerator MarkerDeact ()

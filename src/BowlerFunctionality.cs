@@ -476,14 +476,14 @@ public class BowlerFunctionality : MonoBehaviour {
 	/// <summary>
 	/// Bowls a given delivery id. It runs the same steps as MoveBowler but does no ball counting.
 	/// </summary>
-	public void ThrowBall(int x){
+	public void ThrowBall(int deliveryId){
 		Debug.Log ("ball is thrown");
 		CheckCollsionBall.isRunScore = false;
 
 		ball.gameObject.SetActive (true);
 		ballShadow.gameObject.SetActive (true);
-		StartCoroutine (ChangeBall (x));
-		setMarkerPosition (x);
+		StartCoroutine (ChangeBall (deliveryId));
+		setMarkerPosition (deliveryId);
 		StartCoroutine (KeeperAction (1));
 		StartCoroutine (NonStrikerAction (1));
 	}
@@ -910,9 +910,9 @@ public class BowlerFunctionality : MonoBehaviour {
 	/// horizontally from the marker and queues the keeper action after that delivery's travel time.
 	/// Ids with no case for a type leave the marker where it was.
 	/// </summary>
-	void setMarkerPosition(int x){
+	void setMarkerPosition(int deliveryId){
 		marker.gameObject.SetActive (true);
-		switch (x) {
+		switch (deliveryId) {
 		case 1: 
 			if (PlayerPrefs.GetInt ("TypeOfBowler", 0) == 1) {				
 					keeperTym = 0.20f;
@@ -1197,12 +1197,12 @@ public class BowlerFunctionality : MonoBehaviour {
 		marker.gameObject.SetActive (false);
 	}
 	/// <summary>
-	/// e is the keeper animation number and t is the delay in seconds before it plays.
+	/// action is the keeper animation number and delay is the time in seconds before it plays.
 	/// </summary>
-	IEnumerator delayKeeper(int e, float t){
-		KeeperActionNum = e;
-		yield return new WaitForSeconds (t);
-		StartCoroutine (KeeperAction (e));
+	IEnumerator delayKeeper(int action, float delay){
+		KeeperActionNum = action;
+		yield return new WaitForSeconds (delay);
+		StartCoroutine (KeeperAction (action));
 	}
 
 	/// <summary>

@@ -165,9 +165,9 @@ public class CheckCollsionBall : MonoBehaviour {
 
 
 
-	public void ActionafterShot (int x)
+	public void ActionafterShot (int shotNo)
 	{
-		SelectPath (x);
+		SelectPath (shotNo);
 	}
 
 	/// <summary>

@@ -1097,8 +1097,8 @@ public class GameOverManager : MonoBehaviour
 	public void RetryMatch( string senderParticipantId, byte[] message)
 	{
 		Debug.Log("Do it for multiplayer12345");
-		string part1 = System.Text.Encoding.UTF8.GetString(message);
-		string[] retryData = part1.Split(',');
+		string messageText = System.Text.Encoding.UTF8.GetString(message);
+		string[] retryData = messageText.Split(',');
 		
 		switch(retryData[0])
 		{

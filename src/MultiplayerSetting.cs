@@ -301,7 +301,7 @@ public class MultiplayerSetting: MonoBehaviour {
 	}
 	
 	
-	IEnumerator showBowled(int x, int y, float timing)
+	IEnumerator showBowled(int ballNo, int ballIndex, float timing)
 	{
 		if(timing > 0)
 		{
@@ -312,17 +312,17 @@ public class MultiplayerSetting: MonoBehaviour {
 		
 		StartCoroutine(m_oBall.PutRunForClient(ballData.bd_ballNo, ballData.bd_ballNo));
 		
-		m_oStump.BowledOnClient(x, y);
+		m_oStump.BowledOnClient(ballNo, ballIndex);
 		
 	}
 	
 	
-	IEnumerator showDelayedInterval(int x)
+	IEnumerator showDelayedInterval(int runs)
 	{
 		yield return new WaitForSeconds(4.5f);
 		
 		ballNumber = 0;
-		m_oBall.intervalAtClient(x);
+		m_oBall.intervalAtClient(runs);
 		m_oChangeHost.StartAfterInterval();
 	}
 	
@@ -369,12 +369,12 @@ public class MultiplayerSetting: MonoBehaviour {
 		GameServicesHelper.sendNonTextMessage(getBytes(ballData));
 	}
 
-	byte[] getBytes(BallData str) {
-	    int size = Marshal.SizeOf(str);
+	byte[] getBytes(BallData data) {
+	    int size = Marshal.SizeOf(data);
 	    byte[] arr = new byte[size];
 
 	    IntPtr ptr = Marshal.AllocHGlobal(size);
-	    Marshal.StructureToPtr(str, ptr, true);
+	    Marshal.StructureToPtr(data, ptr, true);
 	    Marshal.Copy(ptr, arr, 0, size);
 	    Marshal.FreeHGlobal(ptr);
 
@@ -383,17 +383,17 @@ public class MultiplayerSetting: MonoBehaviour {
 
 	BallData fromBytes(byte[] arr)
 	{
-		BallData str = new BallData();
+		BallData data = new BallData();
 		
-		int size = Marshal.SizeOf(str);
+		int size = Marshal.SizeOf(data);
 		IntPtr ptr = Marshal.AllocHGlobal(size);
 		
 		Marshal.Copy(arr, 0, ptr, size);
 		
-		str = (BallData)Marshal.PtrToStructure(ptr, str.GetType());
+		data = (BallData)Marshal.PtrToStructure(ptr, data.GetType());
 		Marshal.FreeHGlobal(ptr);
 
-		return str;
+		return data;
 	}
 
 	public void clearBallData()

@@ -363,8 +363,8 @@ public class PlayerConnection : MonoBehaviour
     {
 		Debug.Log( "onPeerConnectedEvent: " + participantId );
 		botIntroTimer = 15f;
-        GPGPlayerInfo opponet = PlayGameServices.getLocalPlayerInfo();
-        Utils.logObject(opponet);
+        GPGPlayerInfo localPlayer = PlayGameServices.getLocalPlayerInfo();
+        Utils.logObject(localPlayer);
 
           oppString = "Opp," + GameConstants.myName + "," + GameConstants.myProfileImgLink + "," + GameConstants.MyPlayerID + "," + GameConstants.MyXPLevel.ToString() + "," + GameConstants.MyXPPoints.ToString () +"," + GameConstants.MyCoins.ToString() +"," + PlayerXPCounter.currentRequiredXP.ToString();
 

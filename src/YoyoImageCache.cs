@@ -24,11 +24,11 @@ public class YoyoImageCache : MonoBehaviour
 		if (req.error == null) {
 			Hashtable reqData = (Hashtable)MiniJSONModified.jsonDecode(req.text);
 			var result = reqData["result"] as Hashtable;
-			var str = result["ingame_promo"] as Hashtable;
-			wwwUrl = new WWW (str ["image_url"].ToString ());
-			campaign = str ["campaign"].ToString ();
+			var promo = result["ingame_promo"] as Hashtable;
+			wwwUrl = new WWW (promo ["image_url"].ToString ());
+			campaign = promo ["campaign"].ToString ();
 			print (campaign);
-			clickURL = str ["click_url"].ToString ();
+			clickURL = promo ["click_url"].ToString ();
 			yield return wwwUrl;
 			// Set only after the image download finishes, so readers should check it before using
 			// wwwUrl.
@@ -47,12 +47,12 @@ public class YoyoImageCache : MonoBehaviour
 			if (req.error == null) {
 				Hashtable reqData = (Hashtable)MiniJSONModified.jsonDecode (req.text);
 				var result = reqData ["result"] as Hashtable;
-				var str = result ["ingame_promo"] as Hashtable;
+				var promo = result ["ingame_promo"] as Hashtable;
 				bUrlLoad = false;
-				wwwUrl = new WWW (str ["image_url"].ToString ());
-				campaign = str ["campaign"].ToString ();
+				wwwUrl = new WWW (promo ["image_url"].ToString ());
+				campaign = promo ["campaign"].ToString ();
 				print (campaign);
-				clickURL = str ["click_url"].ToString ();
+				clickURL = promo ["click_url"].ToString ();
 				yield return wwwUrl;
 				bUrlLoad = true;
 				Debug.Log("Inside OnLevelLoad-Yoyo");
