@@ -1,5 +1,5 @@
 // The game's scenes, as the engine would load them from its scene files: each component of the
-// game on the object whose name the scripts look up, the inspector values a job cannot run
+// game on the object whose name the scripts look up, the inspector values the game cannot run
 // without, and every other reference a blank object (SceneBuilder.FillScene).
 using System.Collections.Generic;
 using System.Linq;

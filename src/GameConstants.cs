@@ -395,7 +395,7 @@ public class GameConstants : MonoBehaviour {
 		get 
 		{ 
 			// Only a negative stored value is replaced by 3; a stored 0 is returned as it is.
-			int returnable = PlayerPrefs.GetInt("BotRematchFrequency", 3);
+			int returnable = PlayerPrefs.GetInt("BotRematchFrequency", DEFAULT_BOT_REMATCH_FREQUENCY);
 			if(returnable < 0)
 			{
 				BotRematchFrequency = DEFAULT_BOT_REMATCH_FREQUENCY;
