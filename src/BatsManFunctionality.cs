@@ -67,8 +67,8 @@ public class BatsManFunctionality : MonoBehaviour
     }
     private ShotDirection shotDir;
     /// <summary>
-    /// Holds the shot table picked by the last PlayShot. Update reads shotChoices[shotIndex] right after
-    /// PlayShot, so both fields must be set together.
+    /// Holds the shot table picked by the last PlayShot. Update reads shotChoices[shotIndex] right
+    /// after PlayShot, so both fields must be set together.
     /// </summary>
     private int[] shotChoices;
     private int shotIndex;
@@ -300,8 +300,8 @@ public class BatsManFunctionality : MonoBehaviour
         {
 
             // PlayShot must run first: it clears ballThrow, which stops this branch running again
-            // for the same delivery, and it fills shotChoices and shotIndex, which are read on the next
-            // line.
+            // for the same delivery, and it fills shotChoices and shotIndex, which are read on the
+            // next line.
             PlayShot(shotDir);
 
             shotNum = shotChoices[shotIndex];
