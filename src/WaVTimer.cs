@@ -23,10 +23,6 @@ public class WaVTimer : MonoBehaviour
 	if(PlayerPrefsX.GetBool("VideoTimer"))
 	{
 		mins=(59-((System.DateTime.Now.Minute-PlayerPrefs.GetInt("CurrentMinute"))%60+60)%60);
-		if(mins==60)
-		{
-			mins=0;
-		}
 		secs=(60-System.DateTime.Now.Second);
 		if(secs==60)
 		{
